@@ -1,0 +1,9 @@
+namespace Zaldaro.IEF.Examine.Telemetry.MachineStats;
+
+/// <summary>
+/// Sends the collected machine statistics.
+/// </summary>
+internal interface IMachineStatsTelemetry
+{
+    void SendTelemetryInformation();
+}
