@@ -13,7 +13,7 @@ namespace Zaldaro.IEF.Examine.AppStartup
         public void Shutdown()
         {
             // Needs a running WPF Application; Application.Current is null without one.
-            Application.Current.Shutdown();
+            System.Windows.Application.Current.Shutdown();
         }
     }
 }
