@@ -117,7 +117,7 @@ namespace Zaldaro.IEF.Examine.AppStartup
         private void SetupFatalExceptionHandlers()
         {
             // Handle any UI exceptions that make it here
-            Application.Current.DispatcherUnhandledException += (s, de) =>
+            System.Windows.Application.Current.DispatcherUnhandledException += (s, de) =>
             {
                 // Marking it handled stops WPF's default crash path, so ReportFatalException alone
                 // decides termination.
@@ -212,7 +212,7 @@ namespace Zaldaro.IEF.Examine.AppStartup
                 {
                     caseId = _caseContextDataProvider.CaseContext.CaseInfo.CaseInfoId;
                 }
-                _fatalExceptionManager.HandleFatalException(exception, Application.Current.Dispatcher, isTerminating, caseId);
+                _fatalExceptionManager.HandleFatalException(exception, System.Windows.Application.Current.Dispatcher, isTerminating, caseId);
 
                 // Local resources are released only when the process is going down; each step logs
                 // and swallows its own failure so the next still runs before the kill.

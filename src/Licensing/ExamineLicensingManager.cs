@@ -28,6 +28,8 @@ using Zaldaro.ViewModels.InteractionEventArgs;
 
 namespace Zaldaro.IEF.Examine.Licensing
 {
+    using Features = Zaldaro.Licensing.Features;
+
     /// <summary>
     /// Wraps the shared licence manager for this app: opens licence sources, reports fatal
     /// licensing failures, releases floating licences on exit and raises events when corporate or

@@ -42,7 +42,6 @@ namespace Zaldaro.IEF.Examine.Modules
       builder.RegisterType<VlcBootstrapper>().As<IBootstrapper>().SingleInstance();
       builder.RegisterType<ThemeBootstrapper>().As<IBootstrapper>().SingleInstance();
       builder.RegisterType<ThemeMerger>().As<IThemeMerger>().SingleInstance();
-      builder.RegisterType<LoggerBootstrapper>().As<IBootstrapper>().SingleInstance();
       // The constructor parameter is matched by both type and the name "tagsLogger". If that
       // parameter is renamed, this rule no longer applies, and Autofac falls back to resolving the
       // unkeyed ILogger with no error.

@@ -95,14 +95,15 @@ namespace Zaldaro.IEF.Examine.Modules
             builder.Register(c =>
                 {
                     var artifactMetadataLookupHelper = c.Resolve<IArtifactMetadataLookupHelper>();
-                    return new Func<IArtifactDefinitionVersion, IArtifactGroup, Image>(
+                    return new Func<IArtifactDefinitionVersion, IArtifactGroup, System.Drawing.Image>(
                         artifactMetadataLookupHelper.GetIcon);
                 })
-                .As<Func<IArtifactDefinitionVersion, IArtifactGroup, Image>>()
+                .As<Func<IArtifactDefinitionVersion, IArtifactGroup, System.Drawing.Image>>()
                 .SingleInstance();
 
             builder.Register(c => new Func<Guid, IArtifactGroup>(c.Resolve<IArtifactGroupMap>().GetArtifactGroupForName))
                 .As<Func<Guid, IArtifactGroup>>()
+                .Keyed<Func<Guid, IArtifactGroup>>(ModuleHelper.Explorer.Artifact)
                 .SingleInstance();
 
             // IFullArtifactLoader is not built directly but taken from the dynamic loader's Loader
@@ -139,6 +140,8 @@ namespace Zaldaro.IEF.Examine.Modules
                 var viewOptionsList = viewOptions.ToList();
                 return factory.Create(viewOptionsList, "MultiItemViewChange");
             }).Keyed<IViewDropdownViewModel>(MultiItemViewChangeDropdownKey).SingleInstance();
+
+            builder.RegisterType<ArtifactHitsExplorerCompleteArtifactVersionProvider>().As<IArtifactHitsExplorerCompleteArtifactVersionProvider>().SingleInstance();
 
             // Registered as a message bus client as well, so the same single instance both serves
             // the view and receives bus messages.

@@ -291,7 +291,7 @@ namespace Zaldaro.IEF.Examine.Modules
 
             // This flag comes from Axiom.Common.Features, not from the ExamineFeatureFlags
             // imported under Zaldaro.Features.
-            if (featureManager[Axiom.Common.Features.ExamineFeatureFlags.PROJECT_GOOSE].Enabled && !_isPortableCase)
+            if (featureManager[ExamineFeatureFlags.PROJECT_GOOSE].Enabled && !_isPortableCase)
             {
                 builder
                     .RegisterType<CopilotDashboardWidgetFactory>()

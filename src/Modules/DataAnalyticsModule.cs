@@ -37,6 +37,7 @@ using Zaldaro.ViewModels.Commands.OCR;
 using Zaldaro.ViewModels.Dialogs.Ocr;
 using Zaldaro.ViewModels.HitViews;
 using MHGEntAccessors = Zaldaro.Model.Case.Artifacts.Metadata.Entities.Accessors;
+using InteractionEventArgs = Zaldaro.ViewModels.InteractionEventArgs;
 
 namespace Zaldaro.IEF.Examine.Modules
 {
@@ -80,7 +81,7 @@ namespace Zaldaro.IEF.Examine.Modules
 
 			// binds ocr
 			builder.RegisterType<OcrExtractTextHelper>()
-				.WithParameter((pi, _) => pi.ParameterType == typeof(Licensing.Interfaces.IFeature),
+				.WithParameter((pi, _) => pi.ParameterType == typeof(Zaldaro.Licensing.Interfaces.IFeature),
 					(_, ctx) => ctx.ResolveKeyed<IFeature>("ZaldaroOCRFeatureKey"))
 				.As<IOcrExtractTextHelper>()
 				.SingleInstance();

@@ -103,7 +103,7 @@ namespace Zaldaro.IEF.Examine.Modules
                                      // process named Examine with id 4120 gives "Examine - 4120".
                                      var process = Process.GetCurrentProcess();
                                      var id = $"{process.ProcessName} - {process.Id}";
-                                     return new CaseMonitor(c.Resolve<Logging.ILogger>(), id);
+                                     return new CaseMonitor(c.Resolve<Zaldaro.Logging.ILogger>(), id);
                                  })
                        .As<ICaseMonitor>()
                        .SingleInstance();

@@ -1,7 +1,7 @@
 namespace Zaldaro.IEF.Examine.Modules
 {
    using Autofac;
-   using ViewModels.InteractionEventArgs;
+   using Zaldaro.ViewModels.InteractionEventArgs;
 
   /// <summary>
   /// http://docs.autofac.org/en/latest/configuration/modules.html

@@ -46,7 +46,7 @@ namespace Zaldaro.IEF.Examine.Modules
       // register that key or resolution fails.
       builder.RegisterType<ExportMemoryItemsCommandFactory>()
               .As<IExportMemoryItemsCommandFactory>()
-              .WithParameter(pi => pi.ParameterType == typeof(Features.IFeature),
+              .WithParameter((pi, _) => pi.ParameterType == typeof(Features.IFeature),
                            (pi, ctx) => ctx.ResolveKeyed<Features.IFeature>(FeaturesModule.ExamineFullFeature))
               .SingleInstance();
 
@@ -74,7 +74,7 @@ namespace Zaldaro.IEF.Examine.Modules
       // that explorer regardless of which view issues the command.
       builder.RegisterType<FilterOnConversationCommandFactory>()
              .As<IFilterOnConversationCommandFactory>()
-              .WithParameter(pi => pi.ParameterType == typeof(IArtifactContextUpdater),
+              .WithParameter((pi, _) => pi.ParameterType == typeof(IArtifactContextUpdater),
                            (pi, ctx) => ctx.ResolveKeyed<IArtifactContextUpdater>(ModuleHelper.Explorer.Artifact))
              .SingleInstance();
 

@@ -5,6 +5,7 @@ namespace Zaldaro.IEF.Examine.Modules
   using Features;
   using Analysis.DataProviders.Bootstrap;
   using Zaldaro.Licensing;
+  using Licensing = Zaldaro.Licensing;
 
   /// <summary>
   /// Re-exposes licensed features resolved from the startup scope so this container sees the same

@@ -33,6 +33,7 @@ using Zaldaro.ViewModels.Commands;
 using Zaldaro.ViewModels.Dialogs;
 using Zaldaro.ViewModels.FilterBar;
 using Zaldaro.ViewModels.JobControllers;
+using InteractionEventArgs = Zaldaro.ViewModels.InteractionEventArgs;
 
 namespace Zaldaro.IEF.Examine.Modules
 {
@@ -286,8 +287,8 @@ namespace Zaldaro.IEF.Examine.Modules
                     (pi, _) => pi.ParameterType == typeof(IJobTypeKey),
                     (pi, ctx) => ctx.ResolveKeyed<IJobTypeKey>(JobTypeKeys.OcrJobKey))
                 .WithParameter(
-                    (pi, _) => pi.ParameterType == typeof(Licensing.Interfaces.IFeature),
-                    (pi, ctx) => ctx.ResolveKeyed<Licensing.Interfaces.IFeature>("ZaldaroOCRFeature"))
+                    (pi, _) => pi.ParameterType == typeof(Zaldaro.Licensing.Interfaces.IFeature),
+                    (pi, ctx) => ctx.ResolveKeyed<Zaldaro.Licensing.Interfaces.IFeature>("ZaldaroOCRFeature"))
                 .As<Messaging.IMessageBusClient>()
                 .SingleInstance();
 

@@ -13,7 +13,7 @@ namespace Zaldaro.IEF.Examine.Modules
 	/// Every route service is a singleton, so selection and context state is shared across all
 	/// route views.
 	/// </summary>
-	internal class RoutesModule : Module
+	internal class RoutesModule : Autofac.Module
 	{
 		protected override void Load(ContainerBuilder builder)
 		{
@@ -29,7 +29,7 @@ namespace Zaldaro.IEF.Examine.Modules
 			// resolved before the WPF Application exists.
 			builder.RegisterType<RouteColorProvider>()
 				.As<IRouteColorProvider>()
-				.WithParameter((pi, _) => pi.ParameterType == typeof(Application), (_, ctx) => Application.Current)
+				.WithParameter((pi, _) => pi.ParameterType == typeof(System.Windows.Application), (_, ctx) => System.Windows.Application.Current)
 
 				.SingleInstance();
 

@@ -1,4 +1,6 @@
 using Autofac;
+using Microsoft.Extensions.Options;
+using Zaldaro.IEF.Examine.Goose;
 using Zaldaro.Analytics;
 using Zaldaro.IEF.Examine.Telemetry;
 using Zaldaro.IEF.Examine.Telemetry.MachineStats;
@@ -45,6 +47,7 @@ namespace Zaldaro.IEF.Examine.Modules
             // for REY GA4 in the initial scope.
             builder.Register(_ => _initialScope.ResolveKeyed<IProductAwareAnalyticsManager>("REY_GA4_MANAGER_KEY"))
                 .As<IAnalyticsManager>()
+                .Keyed<IProductAwareAnalyticsManager>("REY_GA4_MANAGER_KEY")
                 .SingleInstance();
 
             builder.Register(_ => _initialScope.ResolveKeyed<IProductAwareAnalyticsManager>("EXAMINE_APPLICATION_INSIGHTS_MANAGER_KEY"))
@@ -52,6 +55,9 @@ namespace Zaldaro.IEF.Examine.Modules
                 .SingleInstance();
 
             builder.RegisterType<TelemetryCaseQuerierTryMethodExceptionReporter>().As<ICaseQuerierTryMethodExceptionReporter>().SingleInstance();
+
+            // The Goose options configured in the initial scope also configure GooseModule's options here.
+            builder.Register(_ => _initialScope.Resolve<IConfigureOptions<GooseTelemetryOptions>>()).As<IConfigureOptions<GooseTelemetryOptions>>();
         }
     }
 }

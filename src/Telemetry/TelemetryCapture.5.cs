@@ -13,11 +13,13 @@ namespace Zaldaro.IEF.Examine.Telemetry
 	using Zaldaro.Data.Notes;
 	using Zaldaro.Data.Notes.Requests;
 	using Zaldaro.FullTextSearch;
-	using Zaldaro.IEF.Examine.Data.Manager;
-	using Zaldaro.IEF.Examine.Data.Shared;
-	using Zaldaro.IEF.Examine.Model;
+	// Namespaces Zaldaro.IEF.Examine.Data, .Model and .ViewModels would hide Zaldaro.Data, Zaldaro.Model
+	// and Zaldaro.ViewModels from the program's partly qualified names, and nothing here uses them:
+	// using Zaldaro.IEF.Examine.Data.Manager;
+	// using Zaldaro.IEF.Examine.Data.Shared;
+	// using Zaldaro.IEF.Examine.Model;
 	using Zaldaro.IEF.Examine.Telemetry.MachineStats;
-	using Zaldaro.IEF.Examine.ViewModels.InteractionEventArgs.Telemetry;
+	// using Zaldaro.IEF.Examine.ViewModels.InteractionEventArgs.Telemetry;
 	using Zaldaro.Jobs.PostProcessing.Keywords;
 	using Zaldaro.Logging;
 	using Zaldaro.Messaging;
@@ -169,18 +171,18 @@ namespace Zaldaro.IEF.Examine.Telemetry
 			// below also treats whitespace-only as missing, so a blank manufacturer is sent as is.
 			var manufacturerActivity = _activityFactory.CreateActivity(portableCaseString, "Manufacturer", !string.IsNullOrEmpty(eventArgs.ComputerManufacturer) ? eventArgs.ComputerManufacturer : "Unknown");
 			var modelActivity = _activityFactory.CreateActivity(portableCaseString, "Model", !string.IsNullOrWhiteSpace(eventArgs.ComputerModel) ? eventArgs.ComputerModel : "Unknown");
-			// Aggregate without a seed throws InvalidOperationException when no non-empty
-			// processor names remain, so an empty or all-blank Processors list fails the whole
-			// handler before anything is sent. Names are joined with no separator, so "A" and "B"
-			// become "AB".
-			var processorActivity = _activityFactory.CreateActivity(portableCaseString, "Processor", eventArgs.Processors.Where(processor => !string.IsNullOrEmpty(processor)).Aggregate((current, processor) => current + processor));
+			// Aggregate without a seed would throw InvalidOperationException when no non-empty
+			// processor names remain (WMI finds none off Windows), so an empty or all-blank
+			// Processors list is reported as "Unknown". Names are joined with no separator, so "A"
+			// and "B" become "AB".
+			var processorActivity = _activityFactory.CreateActivity(portableCaseString, "Processor", eventArgs.Processors.Where(processor => !string.IsNullOrEmpty(processor)).DefaultIfEmpty("Unknown").Aggregate((current, processor) => current + processor));
 			// The processor count is sent as a separate activity from the processor names, so the
 			// two can disagree if Processors has blank entries that were filtered out.
 			var numProcessorActivity = _activityFactory.CreateActivity(portableCaseString, "Number of Processors", eventArgs.NumOfProcessors.ToString());
 			// Unlike the processor list, the first non-empty card is used as the seed and gets no
 			// "Video Card: " prefix or trailing separator. Only later cards are wrapped, so
-			// "X","Y" gives "XVideo Card: Y, ". An empty filtered list throws here too.
-			var videoCardActivity = _activityFactory.CreateActivity(portableCaseString, "Video Cards", eventArgs.VideoCards.Where(processor => !string.IsNullOrEmpty(processor)).Aggregate((current, processor) => current + ("Video Card: " + processor + ", ")));
+			// "X","Y" gives "XVideo Card: Y, ". An empty filtered list gives "Unknown" here too.
+			var videoCardActivity = _activityFactory.CreateActivity(portableCaseString, "Video Cards", eventArgs.VideoCards.Where(processor => !string.IsNullOrEmpty(processor)).DefaultIfEmpty("Unknown").Aggregate((current, processor) => current + ("Video Card: " + processor + ", ")));
 			var osActivity = _activityFactory.CreateActivity(portableCaseString, "OS", eventArgs.OsVersion);
 			var statistics = GetStatisticsWithLicenseMetadata();
 

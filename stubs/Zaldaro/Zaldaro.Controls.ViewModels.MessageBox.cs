@@ -5,5 +5,14 @@ namespace Zaldaro.Controls.ViewModels.MessageBox
     {
         public string Title { get; set; }
         public string Content { get; set; }
+        public double Width { get; set; }
+    }
+
+    public interface IMessageBoxWithResultViewModel
+    {
+    }
+
+    public class MessageBoxWithResultViewModel : IMessageBoxWithResultViewModel
+    {
     }
 }

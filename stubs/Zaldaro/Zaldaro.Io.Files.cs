@@ -22,4 +22,16 @@ namespace Zaldaro.Io.Files
 
         public IEnumerable<string> GetFiles(string path) => Directory.GetFiles(path);
     }
+
+    public interface IEnvironment
+    {
+        string GetEnvironmentVariable(string name);
+        string GetFolderPath(System.Environment.SpecialFolder folder);
+    }
+
+    public class EnvironmentWrapper : IEnvironment
+    {
+        public string GetEnvironmentVariable(string name) => System.Environment.GetEnvironmentVariable(name);
+        public string GetFolderPath(System.Environment.SpecialFolder folder) => System.Environment.GetFolderPath(folder);
+    }
 }

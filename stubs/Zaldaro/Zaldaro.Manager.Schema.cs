@@ -64,3 +64,12 @@ namespace Zaldaro.Manager.Schema
         }
     }
 }
+namespace Zaldaro.Manager.Schema
+{
+    public interface ISchemaUpgradeSettingsFactory { }
+    public class SchemaUpgradeSettingsFactory : ISchemaUpgradeSettingsFactory { }
+
+    public interface INcfRevisionManager
+    {
+    }
+}

@@ -135,10 +135,8 @@ namespace Zaldaro.IEF.Examine.Tests
             }
         }
 
-        private class RecordingDialogs : IDialogService
+        private class RecordingDialogs : FakeDialogService
         {
-            public List<MessageBoxViewModel> Shown { get; } = new List<MessageBoxViewModel>();
-            public void ShowMessageBox(MessageBoxViewModel messageBox) => Shown.Add(messageBox);
         }
 
         private class CountingShutdown : IShutdownWrapper

@@ -44,7 +44,7 @@ namespace Zaldaro.IEF.Examine.AppStartup.Bootstrappers
         {
             // Needs Application.Current, so it must run on a live WPF application.
             var resourceDictionary = new ResourceDictionary { Source = new Uri(resourceFile) };
-            Application.Current.Resources.MergedDictionaries.Add(resourceDictionary);
+            System.Windows.Application.Current.Resources.MergedDictionaries.Add(resourceDictionary);
         }
     }
 

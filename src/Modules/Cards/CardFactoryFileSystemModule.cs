@@ -9,6 +9,8 @@ using Zaldaro.ViewModels.HitItems.FileSystem;
 
 namespace Zaldaro.IEF.Examine.Modules.Cards
 {
+    using ViewModels = Zaldaro.ViewModels;
+
     /// <summary>
     /// Autofac module that registers the file-system card factories under one key per explorer view
     /// (FileSystem, Relationships, Timeline), plus one provider per view that receives every

@@ -37,9 +37,10 @@ namespace Zaldaro.IEF.Examine.Modules.EarlyModules
         /// </summary>
         public const string ZaldaroOCRFeatureKey = "ZaldaroOCRFeatureKey";
 
-        private readonly System.Windows.Application _app;
+        // Kept as object (a System.Windows.Application) so the module also loads where WPF is missing.
+        private readonly object _app;
 
-        public EarlyLicensingModule(System.Windows.Application app)
+        public EarlyLicensingModule(object app)
         {
             _app = app;
         }
@@ -52,7 +53,7 @@ namespace Zaldaro.IEF.Examine.Modules.EarlyModules
 
             // A lambda registration because the dialog service takes the application instance and
             // product title, which the container cannot supply.
-            builder.Register(c => new DialogService(_app, ExamineStrings.Global_Title_ProductName))
+            builder.Register(c => new DialogService((System.Windows.Application)_app, ExamineStrings.Global_Title_ProductName))
                 .As<IDialogService>()
                 .SingleInstance();
 

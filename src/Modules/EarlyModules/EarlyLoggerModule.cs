@@ -9,7 +9,7 @@ using Zaldaro.ApplicationSettings;
 
 namespace Zaldaro.IEF.Examine.Modules.EarlyModules
 {
-    class EarlyLoggerModule : Module
+    class EarlyLoggerModule : Autofac.Module
     {
         /// <summary>
         /// Written into the trusted storage location, next to the other file logs moved there

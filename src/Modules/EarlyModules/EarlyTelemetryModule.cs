@@ -24,6 +24,7 @@ using System.Configuration;
 using Zaldaro.IEF.Examine.Telemetry.Providers;
 using Zaldaro.IEF.Examine.Telemetry.Wrappers;
 using Microsoft.Extensions.Options;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace Zaldaro.IEF.Examine.Modules.EarlyModules
 {
@@ -65,6 +66,19 @@ namespace Zaldaro.IEF.Examine.Modules.EarlyModules
             builder.RegisterType<TelemetryTimeTrackerManager>()
                 .As<ITelemetryTimeTrackerManager>()
                 .SingleInstance();
+
+            // The Goose options are configured from the app settings (TELEMETRY_ENABLED) by
+            // ConfigureOptions; IOptions builds them from the configuration it registers.
+            var appSettings = ConfigurationManager.AppSettings;
+            var appSettingsConfiguration = Microsoft.Extensions.Configuration.MemoryConfigurationBuilderExtensions.AddInMemoryCollection(
+                new Microsoft.Extensions.Configuration.ConfigurationBuilder(), appSettings.AllKeys.ToDictionary(k => k, k => appSettings[k])).Build();
+            foreach (var configureOptions in new ServiceCollection().ConfigureOptions(appSettingsConfiguration)
+                         .Where(d => d.ServiceType == typeof(IConfigureOptions<GooseTelemetryOptions>)))
+            {
+                builder.RegisterInstance((IConfigureOptions<GooseTelemetryOptions>)configureOptions.ImplementationInstance);
+            }
+            builder.RegisterType<OptionsFactory<GooseTelemetryOptions>>().As<IOptionsFactory<GooseTelemetryOptions>>();
+            builder.RegisterType<OptionsManager<GooseTelemetryOptions>>().As<IOptions<GooseTelemetryOptions>>().SingleInstance();
 
             // Exposes the options value directly so consumers can take GooseTelemetryOptions
             // without depending on IOptions.

@@ -15,5 +15,8 @@ namespace Zaldaro.IEF.Examine.Modules.Extensions
         {
             return registration.WithParameter((p, c) => p.ParameterType == parameterType, (p, c) => c.IsRegistered(parameterType) ? c.Resolve(parameterType) : null);
         }
+
+        public static IRegistrationBuilder<object, ReflectionActivatorData, object> WithOptionalParameterType<TParameter>(this IRegistrationBuilder<object, ReflectionActivatorData, object> registration) =>
+            registration.WithOptionalParameterType(typeof(TParameter));
     }
 }

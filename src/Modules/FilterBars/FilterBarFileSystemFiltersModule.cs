@@ -16,6 +16,8 @@ using Zaldaro.ViewModels.Highlighting;
 
 namespace Zaldaro.IEF.Examine.Modules.FilterBars
 {
+    using ViewModels = Zaldaro.ViewModels;
+
     /// <summary>
 	/// Wires up all file system filters.
 	/// </summary>

@@ -9,6 +9,8 @@ using System.Windows.Input;
 
 namespace Zaldaro.IEF.Examine.Modules.FilterBars
 {
+    using ViewModels = Zaldaro.ViewModels;
+
     /// <summary>
 	/// Wires up all registry filters.
 	/// </summary>

@@ -1,6 +1,5 @@
 using Autofac;
 using HighlighterExplorerKey = Zaldaro.IEF.Examine.Modules.UiModule.HighlighterExplorer;
-using Cards = Zaldaro.ViewModels.Cards;
 using DataSets = Zaldaro.Analysis.Data.DataSets;
 using Zaldaro.Analysis.DataProviders.MapMarkers;
 using Zaldaro.Localization;
@@ -33,6 +32,8 @@ using Zaldaro.Controls.Wpf.Dialogs;
 using Zaldaro.Controls.ViewModels.Dialogs;
 namespace Zaldaro.IEF.Examine.Modules.ViewRelatedModules
 {
+    using Cards = Zaldaro.ViewModels.Cards;
+
     internal class HitViewsModule : Module
     {
         public enum DropdownKey

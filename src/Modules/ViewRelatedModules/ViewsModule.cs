@@ -110,7 +110,7 @@ namespace Zaldaro.IEF.Examine.Modules.ViewRelatedModules
                                                                 c.ResolveKeyed<IInteractionStateChangedEventBroker>(EventBrokerModule.StateChangedEventBroker.CanClassifyHits),
                                                                 c.Resolve<IExplorerKeyBindingHelper>(),
                                                                 c.Resolve<Utilities.Timing.IIdleTracker>(),
-                                                                c.Resolve<ViewModels.InteractionEventArgs.Telemetry.Timing.ITelemetryTimeTrackerManager>(),
+                                                                c.Resolve<Zaldaro.ViewModels.InteractionEventArgs.Telemetry.Timing.ITelemetryTimeTrackerManager>(),
                                                                 c.Resolve<IQuickTipsDialogViewModelFactory>(),
                                                                 c.ResolveKeyed<IFeature>("AxiomCorporateFeature"),
                                                                 c.Resolve<IOfficerWellnessReminderController>(),

@@ -3,7 +3,8 @@ using System.Collections.Generic;
 namespace Zaldaro.IEF.Examine.Telemetry.MachineStats
 {
     /// <summary>
-    /// Here to allow mocking
+    /// Hardware details gathered for machine telemetry; processor and GPU return one entry per
+    /// device. Here to allow mocking.
     /// </summary>
     public interface IComputerTelemetryInfo
     {

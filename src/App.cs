@@ -1,0 +1,65 @@
+using System;
+using System.Windows;
+using Zaldaro.IEF.Examine.AppStartup;
+using Zaldaro.IEF.Examine.SplashScreen;
+using Zaldaro.Logging;
+
+namespace Zaldaro.IEF.Examine
+{
+    /// <summary>
+    /// The program's start: builds the containers through AppLoader, then hands over to AppStartupManager.
+    /// </summary>
+    public class App : System.Windows.Application
+    {
+        private readonly string[] _args;
+        private AppLoader _appLoader;
+        private AppStartupManager _appStartupManager;
+
+        private App(string[] args)
+        {
+            _args = args;
+        }
+
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            return new App(args).Run();
+        }
+
+        protected override async void OnStartup(StartupEventArgs e)
+        {
+            base.OnStartup(e);
+            try
+            {
+                // Shows the splash and builds the early container; a refused command line fails here.
+                _appLoader = new AppLoader(this, _args, null);
+                await _appLoader.BootstrapAsync();
+                await _appLoader.LoadApplicationScope();
+                _appStartupManager = new AppStartupManager();
+                _appStartupManager.Setup(_appLoader);
+            }
+            catch (Exception ex)
+            {
+                // The crash handlers are not hooked yet: close the splash and end the program.
+                Logger.Debug("Start-up failed", ex);
+                SplashScreenWrapper.Close();
+                Shutdown(1);
+                return;
+            }
+
+            // From here on ShutdownManager handles crashes.
+            await _appStartupManager.StartUpAsync();
+        }
+
+        protected override void OnExit(ExitEventArgs e)
+        {
+            _appStartupManager?.ShutDown();
+            // ApplicationScope is null when start-up failed before it was built, and Dispose would throw.
+            if (_appLoader?.ApplicationScope != null)
+            {
+                _appLoader.Dispose();
+            }
+            base.OnExit(e);
+        }
+    }
+}

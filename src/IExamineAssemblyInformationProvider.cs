@@ -1,0 +1,12 @@
+namespace Zaldaro.IEF.Examine
+{
+    /// <summary>
+    /// The program's version and the main window's title.
+    /// </summary>
+    public interface IExamineAssemblyInformationProvider
+    {
+        string Version { get; }
+
+        string GetWindowTitle();
+    }
+}

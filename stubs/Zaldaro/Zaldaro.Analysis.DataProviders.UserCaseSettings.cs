@@ -1,0 +1,11 @@
+// Stand-in for Zaldaro.Analysis.DataProviders.UserCaseSettings: only the members src/ uses.
+namespace Zaldaro.Analysis.DataProviders.UserCaseSettings
+{
+    public interface IUserCaseSettingDataFetcher
+    {
+    }
+
+    public class UserCaseSettingDataFetcher : IUserCaseSettingDataFetcher
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for Zaldaro.Analysis.DataProviders.ZippedAttachments: only the members src/ uses.
+namespace Zaldaro.Analysis.DataProviders.ZippedAttachments
+{
+    public interface IZippedAttachmentSaver
+    {
+    }
+
+    public class ZippedAttachmentSaver : IZippedAttachmentSaver
+    {
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for Zaldaro.Application.Updater: only the members src/ uses.
+namespace Zaldaro.Application.Updater
+{
+    public class AxiomUpdaterFactory
+    {
+        public IApplicationUpdater Create() => new ApplicationUpdater();
+    }
+
+    public interface IApplicationUpdater
+    {
+    }
+
+    /// <summary>Looks for no update: nothing is fetched.</summary>
+    public class ApplicationUpdater : IApplicationUpdater
+    {
+    }
+}

@@ -1,0 +1,40 @@
+// Stand-in for Zaldaro.Artifacts.Api.Loader.Helpers: helpers over loaded artifacts; no icons are shipped, so none is found.
+namespace Zaldaro.Artifacts.Api.Loader.Helpers
+{
+    public static class ArtifactIconHelpers
+    {
+        public static System.Drawing.Image GetIcon(global::Zaldaro.Artifacts.Api.Analyzers.IAnalyzer analyzer) => null;
+        public static System.Drawing.Image GetIcon(global::Zaldaro.Artifacts.Api.Loader.IArtifactDefinition artifact) => null;
+    }
+
+    public interface ILocalizableValueProvider
+    {
+    }
+
+    public class ArtifactGroupHelpers : Zaldaro.Artifacts.Api.Loader.Helpers.IArtifactGroupHelpers
+    {
+    }
+
+    public class DynamicArtifactLoaderMessageBusClient : Zaldaro.Artifacts.Api.Loader.IDynamicArtifactLoader, Zaldaro.Messaging.IMessageBusClient
+    {
+        public event System.Action ArtifactsReloaded;
+        public Zaldaro.Artifacts.Api.Loader.IArtifactLoader Loader { get; set; }
+        public void SubscribeToEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
+        public void UnsubscribeFromEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
+        public System.Threading.Tasks.Task ReloadArtifacts() => System.Threading.Tasks.Task.CompletedTask;
+    }
+
+    public interface IArtifactGroupHelpers
+    {
+    }
+
+    public interface IFullArtifactLoader
+    {
+    }
+
+    public class LocalizableValueProvider : ILocalizableValueProvider
+    {
+        public LocalizableValueProvider(System.Resources.ResourceManager resourceManager) => ResourceManager = resourceManager;
+        public System.Resources.ResourceManager ResourceManager { get; }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for Zaldaro.Axiom.Model.Case.Api.Options: only the members src/ uses.
+namespace Zaldaro.Axiom.Model.Case.Api.Options
+{
+    public interface IReprocessOptionsConverter
+    {
+    }
+
+    public class ReprocessOptionsConverter : IReprocessOptionsConverter
+    {
+    }
+}

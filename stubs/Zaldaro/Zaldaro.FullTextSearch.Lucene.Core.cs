@@ -1,0 +1,7 @@
+// Stand-in for Zaldaro.FullTextSearch.Lucene.Core: only the members src/ uses.
+namespace Zaldaro.FullTextSearch.Lucene.Core
+{
+    public class LuceneFactory : global::Zaldaro.Axiom.Model.Lucene.Api.IFullTextSearchFactory
+    {
+    }
+}

@@ -1,0 +1,6 @@
+// Stand-in for the chat classification job: only the members the program uses.
+namespace Zaldaro.Jobs.Da.ChatClassification
+{
+    public class ClassificationJobSerializer : Zaldaro.Jobs.Da.IJobSerializer { }
+    public class ChatClassificationJobFactory : Zaldaro.Jobs.IJobFactory { public object JobTypeKey => null; }
+}

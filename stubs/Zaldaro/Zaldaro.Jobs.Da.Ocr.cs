@@ -1,0 +1,5 @@
+// Stand-in for the OCR job: only the members the program uses.
+namespace Zaldaro.Jobs.Da.Ocr
+{
+    public class OcrJobFactory : Zaldaro.Jobs.IJobFactory { public object JobTypeKey => null; }
+}

@@ -1,0 +1,5 @@
+// Stand-in for the upload-to-Oslo job: only the members the program uses.
+namespace Zaldaro.Jobs.UploadToOslo
+{
+    public class UploadToOsloJobFactory : Zaldaro.Jobs.IJobFactory { public object JobTypeKey => null; }
+}

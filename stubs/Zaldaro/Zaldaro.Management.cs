@@ -1,0 +1,19 @@
+// Stand-in for Zaldaro.Management: only the members src/ uses.
+namespace Zaldaro.Management
+{
+    public interface IManagementObjectSearcherFactory
+    {
+    }
+
+    public class ManagementObjectSearcherFactory : IManagementObjectSearcherFactory
+    {
+    }
+
+    public interface IManagementObjectToPartitionedDriveInfoConverter
+    {
+    }
+
+    public class ManagementObjectToPartitionedDriveInfoConverter : IManagementObjectToPartitionedDriveInfoConverter
+    {
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for Zaldaro.Manager.Helpers: only the members src/ uses.
+namespace Zaldaro.Manager.Helpers
+{
+    public class ExamineUserScanHelper : IExamineUserScanHelper
+    {
+    }
+
+    public interface IExamineUserScanHelper
+    {
+    }
+
+    public interface ISourceFragmentHelper
+    {
+    }
+
+    public class SourceFragmentHelper : ISourceFragmentHelper
+    {
+    }
+}

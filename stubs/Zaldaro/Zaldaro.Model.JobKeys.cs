@@ -1,0 +1,25 @@
+// Stand-in for the job keys of the case model: only the key the program compares with.
+namespace Zaldaro.Model.JobKeys
+{
+    public class FeatureVectorExtractionJobKey : IJobTypeKey
+    {
+        public static readonly object KEY = new object();
+    }
+}
+namespace Zaldaro.Model.JobKeys
+{
+    public class CPSAnalysisJobKey : IJobTypeKey { }
+    public class FullTextSearchJobKey : IJobTypeKey { }
+    public class HitGeoCoordinateJobKey : IJobTypeKey { }
+    public class IndexingJobKey : IJobTypeKey { }
+    public class MediaExplorerJobKey : IJobTypeKey { }
+    public class RelationshipJobKey : IJobTypeKey { }
+    public class RemoveEvidenceJobKey : IJobTypeKey { }
+    public class SchemaUpgradeJobKey : IJobTypeKey { }
+    public class TimelineJobKey : IJobTypeKey { }
+    public class OcrJobKey : IJobTypeKey { }
+}
+namespace Zaldaro.Model.JobKeys
+{
+    public interface IJobTypeKey { }
+}

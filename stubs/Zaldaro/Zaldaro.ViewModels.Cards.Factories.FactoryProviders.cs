@@ -1,0 +1,145 @@
+// Stand-in for Zaldaro.ViewModels.Cards.Factories.FactoryProviders: only the members src/ uses.
+namespace Zaldaro.ViewModels.Cards.Factories.FactoryProviders
+{
+    public interface IArtifactCardFactoryProvider
+    {
+        System.Collections.Generic.IReadOnlyList<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>> GetFactories();
+        System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>> GetAllExceptPreviewCardFactory();
+        System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.Cards.Factories.IPreviewPopupFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>> GetPreviewPopupFactories();
+    }
+
+    public class AnimatedPicturePreviewCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>, Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>
+    {
+    }
+
+    public class ArtifactCardFactoryProvider : Zaldaro.ViewModels.Cards.Factories.FactoryProviders.IArtifactCardFactoryProvider
+    {
+        public System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>> GetAllExceptPreviewCardFactory() => default(System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>>);
+        public System.Collections.Generic.IReadOnlyList<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>> GetFactories() => default(System.Collections.Generic.IReadOnlyList<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>>);
+        public System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.Cards.Factories.IPreviewPopupFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>> GetPreviewPopupFactories() => default(System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.Cards.Factories.IPreviewPopupFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>>);
+    }
+
+    public class ArtifactDetailCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>
+    {
+    }
+
+    public class ArtifactExtendedAttributesCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>
+    {
+    }
+
+    public class ChatHitItemCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>
+    {
+    }
+
+    public class EvidenceCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>, Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>
+    {
+    }
+
+    public class FileSystemCardFactoryProvider : Zaldaro.ViewModels.Cards.Factories.FactoryProviders.IFileSystemCardFactoryProvider
+    {
+        public System.Collections.Generic.IReadOnlyList<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>> GetFactories() => default(System.Collections.Generic.IReadOnlyList<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>>);
+    }
+
+    public class FileSystemDetailCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>
+    {
+    }
+
+    public class FileSystemExtendedAttributesCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>
+    {
+    }
+
+    public interface IFileSystemCardFactoryProvider
+    {
+        System.Collections.Generic.IReadOnlyList<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>> GetFactories();
+    }
+
+    public class JsonViewerCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>
+    {
+    }
+
+    public class LevelDbViewerCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>
+    {
+    }
+
+    public class LocateSourceCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>, Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>
+    {
+    }
+
+    public class MapPreviewCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>
+    {
+    }
+
+    public class MediaCategorizationDetailCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>
+    {
+    }
+
+    public class MediaRelatedHitsCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>
+    {
+    }
+
+    public class MitreAttackRuleCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>
+    {
+    }
+
+    public class OcrPreviewCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>, Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>
+    {
+    }
+
+    public class PListViewCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>, Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>
+    {
+    }
+
+    public class PdfPreviewCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>, Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>
+    {
+    }
+
+    public class PicturePreviewCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>, Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>
+    {
+    }
+
+    public class PlainMarkupPreviewCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>
+    {
+    }
+
+    public class PotentialCloudEvidenceLeadCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>
+    {
+    }
+
+    public class RebuiltWebpageCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>
+    {
+    }
+
+    public class SingleItemCardsProvider<T> : Zaldaro.ViewModels.Explorers.ISingleItemCardsProvider<T>, Zaldaro.Messaging.IMessageBusClient
+    {
+        public void Dispose() { }
+        public void SubscribeToEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
+        public void UnsubscribeFromEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
+    }
+
+    public class SqliteViewerCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>
+    {
+    }
+
+    public class UsenetPreviewCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>
+    {
+    }
+
+    public class VirtualSingleItemCardsProvider<T> : Zaldaro.ViewModels.Explorers.ISingleItemCardsProvider<T>, Zaldaro.Messaging.IMessageBusClient
+    {
+        public void Dispose() { }
+        public void SubscribeToEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
+        public void UnsubscribeFromEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
+    }
+
+    public class YaraMatchesViewCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>
+    {
+    }
+
+    public class YaraRuleSetCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>
+    {
+    }
+
+    public class ZippedAttachmentCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>
+    {
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for Zaldaro.ViewModels.FilterBar.FieldFilter.TimeFilter.GlobalTimeFilter: only the members src/ uses.
+namespace Zaldaro.ViewModels.FilterBar.FieldFilter.TimeFilter.GlobalTimeFilter
+{
+    public class FragmentFilterDropdownViewModel : IFragmentFilterDropdownViewModel
+    {
+    }
+    public interface IFragmentFilterDropdownViewModel
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for Zaldaro.ViewModels.FilterBar.FieldFilter.TimeFilter.GpsTimeFilter: src/ imports this namespace but uses none of its types.
+namespace Zaldaro.ViewModels.FilterBar.FieldFilter.TimeFilter.GpsTimeFilter
+{
+    /// <summary>Only makes the namespace exist in the stand-in assembly.</summary>
+    internal static class NamespaceMarker
+    {
+    }
+}

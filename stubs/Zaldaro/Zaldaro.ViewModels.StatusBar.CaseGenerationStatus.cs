@@ -1,0 +1,28 @@
+// Stand-in for Zaldaro.ViewModels.StatusBar.CaseGenerationStatus: only the members src/ uses.
+namespace Zaldaro.ViewModels.StatusBar.CaseGenerationStatus
+{
+    public class CaseGenerationStatusProvider : ICaseGenerationStatusProvider
+    {
+    }
+
+    public class CaseGenerationStatusViewModelFactory : ICaseGenerationStatusViewModelFactory
+    {
+    }
+
+    public interface ICaseGenerationStatusProvider
+    {
+    }
+
+    public interface ICaseGenerationStatusViewModelFactory
+    {
+    }
+
+    public interface ICaseMonitor
+    {
+    }
+
+    public class CaseMonitor : ICaseMonitor
+    {
+        public CaseMonitor(global::Zaldaro.Logging.ILogger logger, string id) { }
+    }
+}

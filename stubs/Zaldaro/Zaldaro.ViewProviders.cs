@@ -1,0 +1,8 @@
+// Stand-in for Zaldaro.ViewProviders: only the members src/ uses.
+using Zaldaro.ViewModels.Highlighting;
+namespace Zaldaro.ViewProviders
+{
+    public class HighlighterProvider : IMutableHighlighterProvider
+    {
+    }
+}
