@@ -17,6 +17,7 @@ namespace Zaldaro.Ief.Examine
     public class MainWindowViewModel : IMainViewModel, IMessageBusClient
     {
         private bool _caseViewable;
+        private IKeyBindingProvider _keyBindingProvider;
 
         public MainWindowViewModel(IEnumerable<IMenuItemViewModel> menuItems,
                                    IExamineAssemblyInformationProvider assemblyInformationProvider,
@@ -66,11 +67,14 @@ namespace Zaldaro.Ief.Examine
 
         public RelayCommand<CancelEventArgs> OnClosingCommand { get; set; }
 
-        public IReadOnlyCollection<KeyBinding> KeyBindings { get; private set; }
+        /// <summary>
+        /// Read from the provider on each call: the view model keeps no KeyBinding (a WPF type) of its own.
+        /// </summary>
+        public IReadOnlyCollection<KeyBinding> KeyBindings => _keyBindingProvider?.KeyBindings;
 
         public void SetupKeybindings(IKeyBindingProvider keyBindingProvider)
         {
-            KeyBindings = keyBindingProvider.KeyBindings;
+            _keyBindingProvider = keyBindingProvider;
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(KeyBindings)));
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Analysis.Data.DataSets.Media: only the members src/ uses.
+// Stand-in for Zaldaro.Analysis.Data.DataSets.Media (the media data sets: the media context updater and the media explorer build command): only the members src/ uses.
 namespace Zaldaro.Analysis.Data.DataSets.Media
 {
     public interface IMediaContextUpdater : Zaldaro.Analysis.Data.DataSets.IContextUpdater

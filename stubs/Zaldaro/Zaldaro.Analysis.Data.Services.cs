@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Analysis.Data.Services: only the members src/ uses.
+// Stand-in for Zaldaro.Analysis.Data.Services (the data services: the Android binary XML converter): only the members src/ uses.
 namespace Zaldaro.Analysis.Data.Services
 {
     public class AndroidBinaryXmlConverterService : IAndroidBinaryXmlConverterService

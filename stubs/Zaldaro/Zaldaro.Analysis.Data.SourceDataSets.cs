@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Analysis.Data.SourceDataSets: only the members src/ uses.
+// Stand-in for Zaldaro.Analysis.Data.SourceDataSets (the source data sets: source attribute factories, the evidence provider and the source context): only the members src/ uses.
 namespace Zaldaro.Analysis.Data.SourceDataSets
 {
     public class ExtendedSourceAttributeFactory : IExtendedSourceAttributeFactory

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Analysis.DataProviders.Artifacts.DevicePreview: only the members src/ uses.
+// Stand-in for Zaldaro.Analysis.DataProviders.Artifacts.DevicePreview (the device preview providers): only the members src/ uses.
 namespace Zaldaro.Analysis.DataProviders.Artifacts.DevicePreview
 {
     public class DevicePreviewOptionsProvider : IDevicePreviewOptionsProvider

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Analysis.DataProviders.Artifacts: only the members src/ uses.
+// Stand-in for Zaldaro.Analysis.DataProviders.Artifacts (the artifact data providers: hit providers, cache invalidation sources and reload requests): only the members src/ uses.
 namespace Zaldaro.Analysis.DataProviders.Artifacts
 {
     public class ExaminerDefinedArtifactDeletedCacheInvalidatorSource : global::Zaldaro.Messaging.IMessageBusClient, global::Zaldaro.Analysis.Data.DataSets.ICacheInvalidationSource

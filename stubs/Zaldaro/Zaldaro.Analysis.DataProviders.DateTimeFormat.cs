@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Analysis.DataProviders.DateTimeFormat: only the members src/ uses.
+// Stand-in for Zaldaro.Analysis.DataProviders.DateTimeFormat (the date and time format providers and getters): only the members src/ uses.
 using Zaldaro.Utilities.DateTimeFormat;
 using Zaldaro.ViewModels.FilterBar;
 namespace Zaldaro.Analysis.DataProviders.DateTimeFormat

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Analysis.DataProviders.EvidenceInformation: only the members src/ uses.
+// Stand-in for Zaldaro.Analysis.DataProviders.EvidenceInformation (the evidence information providers): only the members src/ uses.
 namespace Zaldaro.Analysis.DataProviders.EvidenceInformation
 {
     public class EvidenceDetailsMessageBusClient : IEvidenceDetailsProvider, global::Zaldaro.Messaging.IMessageBusClient

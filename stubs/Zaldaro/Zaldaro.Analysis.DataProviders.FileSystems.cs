@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Analysis.DataProviders.FileSystems: only the members src/ uses.
+// Stand-in for Zaldaro.Analysis.DataProviders.FileSystems (the file system data providers and the file system extractor): only the members src/ uses.
 using Zaldaro.Manager;
 namespace Zaldaro.Analysis.DataProviders.FileSystems
 {

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Analysis.DataProviders.MergeCase: only the members src/ uses.
+// Stand-in for Zaldaro.Analysis.DataProviders.MergeCase (the merge-case data fetchers): only the members src/ uses.
 namespace Zaldaro.Analysis.DataProviders.MergeCase
 {
     public interface IMergeSourceDataExtractor

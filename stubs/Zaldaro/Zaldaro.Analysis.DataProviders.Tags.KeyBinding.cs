@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Analysis.DataProviders.Tags.KeyBinding: only the members src/ uses.
+// Stand-in for Zaldaro.Analysis.DataProviders.Tags.KeyBinding (the default tag shortcuts, kept as given): only the members src/ uses.
 namespace Zaldaro.Analysis.DataProviders.Tags.KeyBinding
 {
     public interface IDefaultTagShortcutKeyBinding

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Analysis.DataProviders.TempFiles: only the members src/ uses.
+// Stand-in for Zaldaro.Analysis.DataProviders.TempFiles (the temporary file helpers): only the members src/ uses.
 namespace Zaldaro.Analysis.DataProviders.TempFiles
 {
     public interface ITempFileHelper

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Analysis.DataProviders.UserCaseSettings: only the members src/ uses.
+// Stand-in for Zaldaro.Analysis.DataProviders.UserCaseSettings (the per-case settings fetcher): only the members src/ uses.
 namespace Zaldaro.Analysis.DataProviders.UserCaseSettings
 {
     public interface IUserCaseSettingDataFetcher

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Analysis.DataProviders.ZippedAttachments: only the members src/ uses.
+// Stand-in for Zaldaro.Analysis.DataProviders.ZippedAttachments (the zipped attachment saver): only the members src/ uses.
 namespace Zaldaro.Analysis.DataProviders.ZippedAttachments
 {
     public interface IZippedAttachmentSaver

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Application.Updater: only the members src/ uses.
+// Stand-in for Zaldaro.Application.Updater (the application updater; it looks for no update): only the members src/ uses.
 namespace Zaldaro.Application.Updater
 {
     public class AxiomUpdaterFactory

@@ -18,7 +18,7 @@ namespace Zaldaro.Artifacts.Api.Loader.Helpers
     public class DynamicArtifactLoaderMessageBusClient : Zaldaro.Artifacts.Api.Loader.IDynamicArtifactLoader, Zaldaro.Messaging.IMessageBusClient
     {
         public event System.Action ArtifactsReloaded;
-        public Zaldaro.Artifacts.Api.Loader.IArtifactLoader Loader { get; set; }
+        public Zaldaro.Artifacts.Api.Loader.IArtifactLoader Loader { get; set; } = new FullArtifactLoader();
         public void SubscribeToEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public void UnsubscribeFromEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public System.Threading.Tasks.Task ReloadArtifacts() => System.Threading.Tasks.Task.CompletedTask;
@@ -36,5 +36,12 @@ namespace Zaldaro.Artifacts.Api.Loader.Helpers
     {
         public LocalizableValueProvider(System.Resources.ResourceManager resourceManager) => ResourceManager = resourceManager;
         public System.Resources.ResourceManager ResourceManager { get; }
+    }
+
+    /// <summary>The loader that DynamicArtifactLoaderMessageBusClient hands out as its Loader.</summary>
+    public class FullArtifactLoader : Zaldaro.Artifacts.Api.Loader.IArtifactLoader
+    {
+        public System.Collections.Generic.IEnumerable<global::Zaldaro.Artifacts.Api.Analyzers.IAnalyzer> AllAnalyzers { get; } = new global::Zaldaro.Artifacts.Api.Analyzers.IAnalyzer[0];
+        public System.Collections.Generic.IEnumerable<Zaldaro.Artifacts.Api.Loader.IArtifactDefinition> AllArtifacts { get; } = new Zaldaro.Artifacts.Api.Loader.IArtifactDefinition[0];
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Axiom.Common.Updates: only the members src/ uses.
+// Stand-in for Zaldaro.Axiom.Common.Updates (the update helpers: URL redirector, version helper, registry writer, offline checker): only the members src/ uses.
 namespace Zaldaro.Axiom.Common.Updates
 {
     public interface IOfflineUpdateChecker

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Axiom.Model.Case.Api.Hits.Context: only the members src/ uses.
+// Stand-in for Zaldaro.Axiom.Model.Case.Api.Hits.Context (the hit data contexts and the cache invalidation sources of the case model): only the members src/ uses.
 namespace Zaldaro.Axiom.Model.Case.Api.Hits.Context
 {
     public class CaseMergedCacheInvalidatorSource : global::Zaldaro.Messaging.IMessageBusClient, global::Zaldaro.Analysis.Data.DataSets.ICacheInvalidationSource

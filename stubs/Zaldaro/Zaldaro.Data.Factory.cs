@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Data.Factory: only the members src/ uses.
+// Stand-in for Zaldaro.Data.Factory (the data store factories and NCF revisions): only the members src/ uses.
 namespace Zaldaro.Data.Factory
 {
     public enum NcfRevisions

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Debug.MessageBus: only the members src/ uses.
+// Stand-in for Zaldaro.Debug.MessageBus (the message bus tracker of the Diagnostics menu (its window is WPF only)): only the members src/ uses.
 namespace Zaldaro.Debug.MessageBus
 {
     /// <summary>Gives the Diagnostics menu its message bus tracker item; the tracker window is WPF only, so the item does nothing.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Diagnostics.ProcessWrapper: only the members src/ uses.
+// Stand-in for Zaldaro.Diagnostics.ProcessWrapper (the process factory): only the members src/ uses.
 namespace Zaldaro.Diagnostics.ProcessWrapper
 {
     public interface IProcessFactory

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Jobs.CPSAnalysis.TextParser: only the members src/ uses.
+// Stand-in for Zaldaro.Jobs.CPSAnalysis.TextParser (the text field parser factory): only the members src/ uses.
 namespace Zaldaro.Jobs.CPSAnalysis.TextParser
 {
     public class CPSParser : ICPSParser

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Jobs.CPSAnalysis: only the members src/ uses.
+// Stand-in for Zaldaro.Jobs.CPSAnalysis (the CPS analysis file and entry factories and parser): only the members src/ uses.
 namespace Zaldaro.Jobs.CPSAnalysis
 {
     public class CPSEntryFactory : ICPSEntryFactory

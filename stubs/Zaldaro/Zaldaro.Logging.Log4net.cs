@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Logging.Log4net: only the members src/ uses.
+// Stand-in for Zaldaro.Logging.Log4net (the log4net loggers: log collector and a named logger writing to the trace): only the members src/ uses.
 namespace Zaldaro.Logging.Log4net
 {
     public class LogCollectorFactory

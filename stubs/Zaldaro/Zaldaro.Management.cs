@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Management: only the members src/ uses.
+// Stand-in for Zaldaro.Management (the WMI searcher factory): only the members src/ uses.
 namespace Zaldaro.Management
 {
     public interface IManagementObjectSearcherFactory

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Manager.Attachments: only the members src/ uses.
+// Stand-in for Zaldaro.Manager.Attachments (the case attachment managers): only the members src/ uses.
 namespace Zaldaro.Manager.Attachments
 {
     public class CaseAttachmentContentManagerFactory : ICaseAttachmentContentManagerFactory

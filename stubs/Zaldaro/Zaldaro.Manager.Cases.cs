@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Manager.Cases: only the members src/ uses.
+// Stand-in for Zaldaro.Manager.Cases (the case managers: case info, sources and recent cases): only the members src/ uses.
 namespace Zaldaro.Manager.Cases
 {
     public interface IRecentCasesManager

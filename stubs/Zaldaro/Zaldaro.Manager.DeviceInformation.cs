@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Manager.DeviceInformation: only the members src/ uses.
+// Stand-in for Zaldaro.Manager.DeviceInformation (the device information aggregation service): only the members src/ uses.
 namespace Zaldaro.Manager.DeviceInformation
 {
     public class ArtifactDeviceInformationAggregrationService : IArtifactDeviceInformationAggregrationService

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Manager.FileSystems.StreamProvider: only the members src/ uses.
+// Stand-in for Zaldaro.Manager.FileSystems.StreamProvider (the source stream provider factory and its module): only the members src/ uses.
 namespace Zaldaro.Manager.FileSystems.StreamProvider
 {
     public interface ISourceStreamProviderFactoryBuilder

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Manager.FileSystems: only the members src/ uses.
+// Stand-in for Zaldaro.Manager.FileSystems (the file system managers: evidence numbers and data localizer): only the members src/ uses.
 namespace Zaldaro.Manager.FileSystems
 {
     public class EvidenceNumberFactory : global::Zaldaro.Manager.FileSystems.IEvidenceNumberFactory

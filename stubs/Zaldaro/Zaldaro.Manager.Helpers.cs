@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.Manager.Helpers: only the members src/ uses.
+// Stand-in for Zaldaro.Manager.Helpers (the manager helpers): only the members src/ uses.
 namespace Zaldaro.Manager.Helpers
 {
     public class ExamineUserScanHelper : IExamineUserScanHelper

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.Cards.Factories.FactoryProviders: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.Cards.Factories.FactoryProviders (the card factory providers): only the members src/ uses.
 namespace Zaldaro.ViewModels.Cards.Factories.FactoryProviders
 {
     public interface IArtifactCardFactoryProvider

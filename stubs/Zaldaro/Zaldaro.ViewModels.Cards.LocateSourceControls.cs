@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.Cards.LocateSourceControls: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.Cards.LocateSourceControls (the locate-source control view models): only the members src/ uses.
 namespace Zaldaro.ViewModels.Cards.LocateSourceControls
 {
     public interface ILocateMissingSourcesDialogFactory

@@ -295,7 +295,7 @@ namespace Zaldaro.ViewModels.Commands
     {
     }
 
-    public interface IArtifactExportWizardCommand
+    public interface IArtifactExportWizardCommand : System.Windows.Input.ICommand
     {
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.DateTimeFormat: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.DateTimeFormat (the date and time format dialog and its command): only the members src/ uses.
 namespace Zaldaro.ViewModels.DateTimeFormat
 {
     public interface IManageDateTimeFormatViewModelFactory

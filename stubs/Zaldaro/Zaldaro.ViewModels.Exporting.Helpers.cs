@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.Exporting.Helpers: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.Exporting.Helpers (the export helpers: view state export): only the members src/ uses.
 namespace Zaldaro.ViewModels.Exporting.Helpers
 {
     public class GoToHitHelper : IGoToHitHelper

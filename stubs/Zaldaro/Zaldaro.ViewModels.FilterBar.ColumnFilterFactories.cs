@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.FilterBar.ColumnFilterFactories: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.FilterBar.ColumnFilterFactories (the column filter view model factories): only the members src/ uses.
 namespace Zaldaro.ViewModels.FilterBar.ColumnFilterFactories
 {
     public interface IColumnFilterViewModelFactory

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.FilterBar.FieldFilter.TimeFilter.GlobalTimeFilter: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.FilterBar.FieldFilter.TimeFilter.GlobalTimeFilter (the global time filter view models): only the members src/ uses.
 namespace Zaldaro.ViewModels.FilterBar.FieldFilter.TimeFilter.GlobalTimeFilter
 {
     public class FragmentFilterDropdownViewModel : IFragmentFilterDropdownViewModel

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.FilterBar.FilterOption: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.FilterBar.FilterOption (the filter options and their highlighter translators): only the members src/ uses.
 using Zaldaro.ViewModels.Highlighting;
 namespace Zaldaro.ViewModels.FilterBar.FilterOption
 {

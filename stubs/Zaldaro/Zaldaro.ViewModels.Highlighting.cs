@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.Highlighting: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.Highlighting (the highlighter providers, factories and translators): only the members src/ uses.
 namespace Zaldaro.ViewModels.Highlighting
 {
     public class HighlighterFactory : IHighlighterFactory

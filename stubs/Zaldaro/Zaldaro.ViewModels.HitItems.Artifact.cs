@@ -25,6 +25,9 @@ namespace Zaldaro.ViewModels.HitItems.Artifact
     {
         public void SubscribeToEvents(global::Zaldaro.Messaging.IMessageBus messageBus) { }
         public void UnsubscribeFromEvents(global::Zaldaro.Messaging.IMessageBus messageBus) { }
+        public event System.EventHandler CanExecuteChanged;
+        public bool CanExecute(object parameter) => false;
+        public void Execute(object parameter) { }
     }
 
     public class ArtifactTypeExportCommand : global::System.Windows.Input.ICommand

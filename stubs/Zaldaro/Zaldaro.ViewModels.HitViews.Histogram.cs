@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.HitViews.Histogram: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.HitViews.Histogram (the histogram converters): only the members src/ uses.
 namespace Zaldaro.ViewModels.HitViews.Histogram
 {
     public class HistogramLogToHitCountConverter : System.Windows.Data.IValueConverter

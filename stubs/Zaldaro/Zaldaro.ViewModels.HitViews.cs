@@ -20,7 +20,7 @@ namespace Zaldaro.ViewModels.HitViews
     }
     public class ViewDropDownFactory : IViewDropDownFactory
     {
-        public Zaldaro.ViewModels.ViewOptions.IViewDropdownViewModel Create(System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.ViewOptions.IViewOption> viewOptions, string name) => default(Zaldaro.ViewModels.ViewOptions.IViewDropdownViewModel);
+        public Zaldaro.ViewModels.ViewOptions.IViewDropdownViewModel Create(System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.ViewOptions.IViewOption> viewOptions, string name) => new Zaldaro.ViewModels.ViewOptions.ViewDropdownViewModel(viewOptions, name);
     }
 
     public class BuildConnectionsProgressDetailsViewModel : Zaldaro.Axiom.Model.Case.Api.TypeId.Interfaces.IBuildConnectionsProgressDetails

@@ -49,12 +49,12 @@ namespace Zaldaro.ViewModels.KeyBindings
         public System.Windows.Input.ModifierKeys Modifiers { get; }
     }
 
-    /// <summary>Keeps the key bindings added to it.</summary>
+    /// <summary>Keeps the key bindings added to it (held untyped so the class loads where WPF is missing).</summary>
     public class KeyBindingProvider : IKeyBindingProvider
     {
-        private readonly System.Collections.Generic.List<System.Windows.Input.KeyBinding> _keyBindings = new System.Collections.Generic.List<System.Windows.Input.KeyBinding>();
+        private readonly System.Collections.Generic.List<object> _keyBindings = new System.Collections.Generic.List<object>();
 
-        public System.Collections.Generic.IReadOnlyCollection<System.Windows.Input.KeyBinding> KeyBindings => _keyBindings;
+        public System.Collections.Generic.IReadOnlyCollection<System.Windows.Input.KeyBinding> KeyBindings => System.Linq.Enumerable.ToList(System.Linq.Enumerable.Cast<System.Windows.Input.KeyBinding>(_keyBindings));
         public void Add(System.Windows.Input.KeyBinding keyBinding) => _keyBindings.Add(keyBinding);
         public void BootstrapViewBindings(System.Collections.Generic.IDictionary<global::Zaldaro.ViewModels.Explorers.IExplorerViewModel, global::Zaldaro.ViewModels.InteractionEventArgs.IInteractionEventBroker> explorerToBrokerMap) { }
     }

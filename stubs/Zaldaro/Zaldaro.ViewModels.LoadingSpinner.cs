@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.LoadingSpinner: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.LoadingSpinner (the loading spinner view models): only the members src/ uses.
 namespace Zaldaro.ViewModels.LoadingSpinner
 {
     public interface ILoadingSpinnerViewModelFactory

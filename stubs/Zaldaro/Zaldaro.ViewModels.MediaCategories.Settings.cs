@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.MediaCategories.Settings: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.MediaCategories.Settings (the media category settings dialog command): only the members src/ uses.
 namespace Zaldaro.ViewModels.MediaCategories.Settings
 {
     public class MediaCategoriesSettingsDialogCommand : global::System.Windows.Input.ICommand

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.MediaCategories: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.MediaCategories (the media category view models and shortcut helpers): only the members src/ uses.
 using Zaldaro.ViewModels;
 namespace Zaldaro.ViewModels.MediaCategories
 {

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.MergeCase: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.MergeCase (the merge-case dialog factories): only the members src/ uses.
 namespace Zaldaro.ViewModels.MergeCase
 {
     public interface IMergeCaseDialogViewModelFactory

@@ -20,6 +20,13 @@ namespace Zaldaro.ViewModels.MultiItemCards.MediaCategory
 
     public class MediaCategoryEventServiceFactory : Zaldaro.ViewModels.MultiItemCards.MediaCategory.IMediaCategoryEventServiceFactory
     {
-        public Zaldaro.ViewModels.MultiItemCards.MediaCategory.IMediaCategoryEventService Create(Zaldaro.ViewModels.MultiItemCards.MediaCategory.IViewportItems viewportItems) => default(Zaldaro.ViewModels.MultiItemCards.MediaCategory.IMediaCategoryEventService);
+        public Zaldaro.ViewModels.MultiItemCards.MediaCategory.IMediaCategoryEventService Create(Zaldaro.ViewModels.MultiItemCards.MediaCategory.IViewportItems viewportItems) => new MediaCategoryEventService(viewportItems);
+    }
+
+    /// <summary>The media category events of the thumbnail view that the factory was given (null when it has none).</summary>
+    public class MediaCategoryEventService : IMediaCategoryEventService
+    {
+        public MediaCategoryEventService(IViewportItems viewportItems) => ViewportItems = viewportItems;
+        public IViewportItems ViewportItems { get; }
     }
 }

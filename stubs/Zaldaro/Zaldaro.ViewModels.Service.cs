@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.Service: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.Service (the view-model services: restart, startup, garbage collection and timing): only the members src/ uses.
 namespace Zaldaro.ViewModels.Service
 {
     public class AttachmentStreamHelper : Zaldaro.ViewModels.Helpers.IAttachmentStreamHelper

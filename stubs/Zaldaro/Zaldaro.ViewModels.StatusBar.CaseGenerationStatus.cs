@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.StatusBar.CaseGenerationStatus: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.StatusBar.CaseGenerationStatus (the case generation status view models and the case monitor): only the members src/ uses.
 namespace Zaldaro.ViewModels.StatusBar.CaseGenerationStatus
 {
     public class CaseGenerationStatusProvider : ICaseGenerationStatusProvider

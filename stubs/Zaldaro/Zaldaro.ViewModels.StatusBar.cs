@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.StatusBar: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.StatusBar (the status bar view model): only the members src/ uses.
 namespace Zaldaro.ViewModels.StatusBar
 {
     public interface IStatusBarViewModel

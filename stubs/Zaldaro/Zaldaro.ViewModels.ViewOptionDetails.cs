@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.ViewOptionDetails: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.ViewOptionDetails (the view option details): only the members src/ uses.
 namespace Zaldaro.ViewModels.ViewOptionDetails
 {
     public class ClassicViewOptionDetails : IViewOptionDetails

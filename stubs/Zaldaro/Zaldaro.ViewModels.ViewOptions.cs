@@ -48,6 +48,19 @@ namespace Zaldaro.ViewModels.ViewOptions
     {
     }
 
+    /// <summary>The drop-down that IViewDropDownFactory builds: its view options, in order, and its name.</summary>
+    public class ViewDropdownViewModel : IViewDropdownViewModel
+    {
+        public ViewDropdownViewModel(System.Collections.Generic.IEnumerable<IViewOption> viewOptions, string name)
+        {
+            ViewOptions = new System.Collections.Generic.List<IViewOption>(viewOptions);
+            Name = name;
+        }
+
+        public System.Collections.Generic.IReadOnlyList<IViewOption> ViewOptions { get; }
+        public string Name { get; }
+    }
+
     public interface ISuperTimelineViewOption
     {
     }

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewModels.ViewState.SuperTimeline: only the members src/ uses.
+// Stand-in for Zaldaro.ViewModels.ViewState.SuperTimeline (the super timeline view state manager): only the members src/ uses.
 namespace Zaldaro.ViewModels.ViewState.SuperTimeline
 {
     public class SuperTimelineColumnViewStateManager : IColumnViewStateManager<Data.Timeline.ITimelineDataContext>, global::Zaldaro.Messaging.IMessageBusClient

@@ -1,4 +1,4 @@
-// Stand-in for Zaldaro.ViewProviders: only the members src/ uses.
+// Stand-in for Zaldaro.ViewProviders (the HTML highlighter factory): only the members src/ uses.
 using Zaldaro.ViewModels.Highlighting;
 namespace Zaldaro.ViewProviders
 {

@@ -86,11 +86,11 @@ namespace Zaldaro.IEF.Examine.Tests
         public void DialogModuleSharesTheEarlyDialogServiceAndItsDialogsResolve()
         {
             using (var early = new EarlyScope())
-            using (var app = BuildApp(early, new DialogModule(early.Container), new MiscModule(), new LuceneModule(), new ManagerModule()))
+            using (var app = BuildApp(early, new DialogModule(early.Container), new MiscModule()))
             {
                 Assert.Same(early.Dialogs, app.Resolve<IDialogService>());
                 Assert.NotNull(app.Resolve<Zaldaro.ViewModels.MergeCase.IMergeCaseDialogViewModelFactory>());
-                Assert.NotNull(app.Resolve<Zaldaro.ViewModels.MergeCase.IMergeMetadataDialogViewModelFactory>());
+                Assert.NotNull(app.Resolve<Zaldaro.Controls.ViewModels.Dialogs.IMergeMetadataDialogViewModelFactory>());
             }
         }
 
