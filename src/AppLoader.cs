@@ -26,7 +26,7 @@ namespace Zaldaro.IEF.Examine
         /// is never disposed here, only ApplicationScope is.
         /// </summary>
         private static ILifetimeScope _initialComponents;
-        private readonly Application _app;
+        private readonly System.Windows.Application _app;
         private readonly string[] _args;
         private readonly IMessageBus _testMessageBus;
 
@@ -34,7 +34,7 @@ namespace Zaldaro.IEF.Examine
         /// A non-null testMessageBus suppresses the splash screen and is handed to
         /// EarlyMessageModule in place of the normal bus.
         /// </summary>
-        public AppLoader(Application app, string[] args, IMessageBus testMessageBus)
+        public AppLoader(System.Windows.Application app, string[] args, IMessageBus testMessageBus)
         {
             _app = app;
             _args = args;
@@ -82,7 +82,7 @@ namespace Zaldaro.IEF.Examine
         /// Shows the splash first so later progress reports reach a visible window; ReportAsync and
         /// IsCyber do nothing when it was never shown.
         /// </summary>
-        private static void BuildInitialComponents(Application app, IMessageBus testMessageBus, string[] args)
+        private static void BuildInitialComponents(System.Windows.Application app, IMessageBus testMessageBus, string[] args)
         {
             if (testMessageBus == null)
             {

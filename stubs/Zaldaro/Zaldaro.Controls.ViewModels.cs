@@ -1,6 +1,14 @@
 // Stand-in for Zaldaro.Controls.ViewModels: the shared view-model helpers: relay commands that run their action.
 namespace Zaldaro.Controls.ViewModels
 {
+    public abstract class PropertyNotifier : System.ComponentModel.INotifyPropertyChanged
+    {
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        protected void NotifyPropertyChanged(string propertyName) =>
+            PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+    }
+
     public class RelayCommand : System.Windows.Input.ICommand
     {
         private readonly System.Action _execute;

@@ -76,7 +76,7 @@ namespace Zaldaro.IEF.Examine.Tests
         [Fact]
         public void KeywordsCloudAndTranslationResolveAndTranslationStartsWithTheOtherBootstrappers()
         {
-            using (var container = Build(new KeywordExamineModule(false), new CloudModule(), new EnrichmentModule(), new RuntimeTrackerModule()))
+            using (var container = Build(new KeywordExamineModule(false), new CloudModule(), new EnrichmentModule()))
             {
                 Assert.IsType<ManageKeywordsCommand>(container.Resolve<IManageKeywordsCommand>());
                 Assert.IsType<Zaldaro.ViewModels.Commands.AddNewCloudAccountCommand>(container.ResolveKeyed<ICommand>(CloudModule.AddNewCloudAccountCommandKey));
