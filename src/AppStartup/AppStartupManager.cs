@@ -105,7 +105,7 @@ namespace Zaldaro.IEF.Examine.AppStartup {
         {
             var mainWindowViewModel = _appLoader.ApplicationScope.Resolve<IMainViewModel>();
             _mainWindow = new MainWindow {DataContext = mainWindowViewModel};
-            Application.Current.MainWindow = _mainWindow;
+            System.Windows.Application.Current.MainWindow = _mainWindow;
             Messenger.Default.Register<Modules.CloseAppEvent>(this, _ => _mainWindow.Close());
 
             var commandLineParameters = _appLoader.ApplicationScope.Resolve<ICommandLineParameters>();

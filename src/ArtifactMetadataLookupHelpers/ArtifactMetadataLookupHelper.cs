@@ -55,6 +55,14 @@ namespace Zaldaro.IEF.Examine.ArtifactMetadataLookupHelpers
             return image;
         }
 
+        /// <summary>
+        /// The icon of an artifact version, looked up by its id as above.
+        /// </summary>
+        public System.Drawing.Image GetIcon(Zaldaro.Axiom.Model.Case.Api.Artifacts.IArtifactDefinitionVersion artifactVersion, Artifacts.Api.Metadata.IArtifactGroup artifactGroup)
+        {
+            return GetIcon(artifactVersion.Id);
+        }
+
         private void RefreshArtifacts()
         {
             var artifactIconMapping = new Dictionary<ArtifactDescriptorId, System.Drawing.Image>();

@@ -1,5 +1,6 @@
 using System;
 using Zaldaro.Artifacts.Api.Loader;
+using Zaldaro.Artifacts.Api.Metadata;
 
 namespace Zaldaro.ViewModels.Helpers
 {
@@ -11,5 +12,7 @@ namespace Zaldaro.ViewModels.Helpers
         IArtifactGroupMap ArtifactGroupMap { get; }
 
         System.Drawing.Image GetIcon(Guid artifactVersion);
+
+        System.Drawing.Image GetIcon(Zaldaro.Axiom.Model.Case.Api.Artifacts.IArtifactDefinitionVersion artifactVersion, IArtifactGroup artifactGroup);
     }
 }

@@ -138,8 +138,8 @@ namespace Zaldaro.IEF.Examine.Modules
 			// Register thumbnail provider factory
 			builder.RegisterType<ThumbnailProviderFactory>()
 				.As<IThumbnailProviderFactory>()
-				.WithParameter((pi, _) => pi.ParameterType == typeof(Logging.ILogger),
-					(_, ctx) => ctx.Resolve<Logging.ILogger>()).SingleInstance();
+				.WithParameter((pi, _) => pi.ParameterType == typeof(Zaldaro.Logging.ILogger),
+					(_, ctx) => ctx.Resolve<Zaldaro.Logging.ILogger>()).SingleInstance();
 		}
 	}
 }

@@ -11,15 +11,15 @@ namespace Zaldaro.IEF.Examine.Modules
   using Contracts;
   using Controls.ViewModels.Dialogs;
   using Features;
-  using ViewModels.HitItems;
-  using ViewModels.HitItems.ChatThread;
+  using Zaldaro.ViewModels.HitItems;
+  using Zaldaro.ViewModels.HitItems.ChatThread;
   using Zaldaro.Messaging;
-  using ViewModels;
-  using ViewModels.Commands;
-  using ViewModels.Exporting.Memory;
-  using ViewModels.Helpers;
-  using ViewModels.HitItems.Artifact;
-  using ViewModels.HitViews.Encode;
+  using Zaldaro.ViewModels;
+  using Zaldaro.ViewModels.Commands;
+  using Zaldaro.ViewModels.Exporting.Memory;
+  using Zaldaro.ViewModels.Helpers;
+  using Zaldaro.ViewModels.HitItems.Artifact;
+  using Zaldaro.ViewModels.HitViews.Encode;
 
   internal class FactoryModule : Module
   {

@@ -115,9 +115,9 @@ namespace Zaldaro.IEF.Examine.Modules
             // The status view model's command is the settings command, and its scroll data targets
             // the product integration settings view.
             builder.RegisterType<HashSetsManagerStatusViewModel>().As<IHashSetsManagerStatusViewModel>()
-                .WithParameter((pi, _) => pi.ParameterType == typeof(System.Windows.Input.ICommand), (_, ctx) => ctx.Resolve<ViewModels.Settings.ISettingsCommand>())
-                .WithParameter((pi, _) => pi.ParameterType == typeof(ISettingScrollData), (_, ctx) => new ViewModels.InteractionEventArgs.SettingScrollData(
-                       typeof(ViewModels.Settings.ProductIntegrationSettingsViewModel), CentralHashSetSettingsScrollKey))
+                .WithParameter((pi, _) => pi.ParameterType == typeof(System.Windows.Input.ICommand), (_, ctx) => ctx.Resolve<Zaldaro.ViewModels.Settings.ISettingsCommand>())
+                .WithParameter((pi, _) => pi.ParameterType == typeof(ISettingScrollData), (_, ctx) => new Zaldaro.ViewModels.InteractionEventArgs.SettingScrollData(
+                       typeof(Zaldaro.ViewModels.Settings.ProductIntegrationSettingsViewModel), CentralHashSetSettingsScrollKey))
                 .SingleInstance();
         }
     }

@@ -13,8 +13,8 @@ namespace Zaldaro.IEF.Examine.Modules
     using Analysis.DataProviders.Tags;
     using Analysis.DataProviders.TagSyncing;
     using Model.Case;
-    using ViewModels.MultiItemCards.Profiles.ManageProfiles;
-    using ViewModels.MultiItemCards.Tags.ManageTags;
+    using Zaldaro.ViewModels.MultiItemCards.Profiles.ManageProfiles;
+    using Zaldaro.ViewModels.MultiItemCards.Tags.ManageTags;
     using ValueConverters;
     using System.Windows.Data;
     using Zaldaro.Export.Api.Helpers;

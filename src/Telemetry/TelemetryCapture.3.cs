@@ -95,9 +95,9 @@ namespace Zaldaro.IEF.Examine.Telemetry
             _messageBus.Unsubscribe<ExportInteractionTelemetryEventArgs>(ExportInteractionEvent);
             // The three export telemetry types in this group are qualified by namespace. Keep them
             // qualified so each one resolves to the same type that was used to subscribe.
-            _messageBus.Unsubscribe<ViewModels.InteractionEventArgs.Telemetry.Exporting.ExportDetailsTelemetryEventArgs>(ExportDetailsEvent);
-            _messageBus.Unsubscribe<ViewModels.InteractionEventArgs.Telemetry.Exporting.ExportJsonTelemetryEventArgs>(ExportJsonEvent);
-            _messageBus.Unsubscribe<ViewModels.InteractionEventArgs.Telemetry.Exporting.TemplateJsonTelemetryEventArgs>(TemplateJsonEvent);
+            _messageBus.Unsubscribe<Zaldaro.ViewModels.InteractionEventArgs.Telemetry.Exporting.ExportDetailsTelemetryEventArgs>(ExportDetailsEvent);
+            _messageBus.Unsubscribe<Zaldaro.ViewModels.InteractionEventArgs.Telemetry.Exporting.ExportJsonTelemetryEventArgs>(ExportJsonEvent);
+            _messageBus.Unsubscribe<Zaldaro.ViewModels.InteractionEventArgs.Telemetry.Exporting.TemplateJsonTelemetryEventArgs>(TemplateJsonEvent);
             _messageBus.Unsubscribe<ShortcutUsedTelemetryEventArgs>(ShortcutEvent);
             _messageBus.Unsubscribe<AccessibilityFilterTelemetryEventArgs>(AccessibilityFilterEvent);
             _messageBus.Unsubscribe<ThumbnailViewSizeTelemetryEventArgs>(ThumbnailSizeEvent);

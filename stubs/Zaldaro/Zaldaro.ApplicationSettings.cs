@@ -7,6 +7,9 @@ namespace Zaldaro.ApplicationSettings
 {
     public enum SettingsKey
     {
+        CheckForUpdatesOfflineEnabled,
+        ApplicationVersion,
+        SystemLocale,
         FullTextSearch,
         DefaultView,
         ForceSoftwareRendering,

@@ -22,6 +22,9 @@ namespace Zaldaro.Artifacts.Api.Loader.Helpers
         public void SubscribeToEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public void UnsubscribeFromEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public System.Threading.Tasks.Task ReloadArtifacts() => System.Threading.Tasks.Task.CompletedTask;
+        /// <summary>No artifact definitions ship with the stand-in: the loader stays as it is.</summary>
+        public System.Threading.Tasks.Task ReloadArtifacts(string artifactsPath, string customArtifactsPath, bool force) => System.Threading.Tasks.Task.CompletedTask;
+        public void NotifyListeners() => ArtifactsReloaded?.Invoke();
     }
 
     public interface IArtifactGroupHelpers

@@ -13,6 +13,8 @@ namespace Zaldaro.Artifacts.Api.Loader
     {
         event System.Action ArtifactsReloaded;
         IArtifactLoader Loader { get; }
+        System.Threading.Tasks.Task ReloadArtifacts(string artifactsPath, string customArtifactsPath, bool force);
+        void NotifyListeners();
     }
 
     public interface IArtifactLoader : Zaldaro.Artifacts.Api.Loader.Helpers.IFullArtifactLoader

@@ -3,6 +3,7 @@ namespace Zaldaro.Axiom.Common.Updates
 {
     public interface IOfflineUpdateChecker
     {
+        void PromptOfflineUpdate();
     }
 
     public interface IRegistryWriter
@@ -17,8 +18,10 @@ namespace Zaldaro.Axiom.Common.Updates
     {
     }
 
+    /// <summary>No offline update package is looked for, so there is nothing to prompt.</summary>
     public class OfflineUpdateChecker : IOfflineUpdateChecker
     {
+        public void PromptOfflineUpdate() { }
     }
 
     public class UpdateUrlRedirector : IUpdateUrlRedirector

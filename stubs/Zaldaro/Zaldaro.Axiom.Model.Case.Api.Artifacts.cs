@@ -33,6 +33,7 @@ namespace Zaldaro.Axiom.Model.Case.Api.Artifacts
 
     public interface IArtifactDefinitionVersion
     {
+        System.Guid Id { get; }
     }
 
     public interface IArtifactDefinitionVersionGroupFactory

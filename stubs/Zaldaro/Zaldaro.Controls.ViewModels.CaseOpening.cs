@@ -6,7 +6,8 @@ namespace Zaldaro.Controls.ViewModels.CaseOpening
     public interface IOpenCaseViewModel
     {
         Task LoadRecentCasesAsync();
-        Task OpenCase(string casePath);
+        /// <summary>True when the case was opened.</summary>
+        Task<bool> OpenCase(string casePath);
         System.Windows.Input.ICommand BrowseCaseCommand { get; }
         System.Windows.Input.ICommand OpenCaseCommand { get; }
     }

@@ -20,7 +20,7 @@ namespace Zaldaro.ViewModels.OpenCase
         public System.Windows.Input.ICommand BrowseCaseCommand { get; } = new global::Zaldaro.Controls.ViewModels.RelayCommand(() => { });
         public System.Windows.Input.ICommand OpenCaseCommand { get; } = new global::Zaldaro.Controls.ViewModels.RelayCommand(() => { });
         public System.Threading.Tasks.Task LoadRecentCasesAsync() => System.Threading.Tasks.Task.CompletedTask;
-        public System.Threading.Tasks.Task OpenCase(string casePath) => System.Threading.Tasks.Task.CompletedTask;
+        public System.Threading.Tasks.Task<bool> OpenCase(string casePath) => System.Threading.Tasks.Task.FromResult(false);
         public void SubscribeToEvents(global::Zaldaro.Messaging.IMessageBus messageBus) { }
         public void UnsubscribeFromEvents(global::Zaldaro.Messaging.IMessageBus messageBus) { }
     }

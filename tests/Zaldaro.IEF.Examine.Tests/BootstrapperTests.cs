@@ -57,7 +57,7 @@ namespace Zaldaro.IEF.Examine.Tests
         }
     }
 
-    public class BootstrapperTests : IDisposable
+    public partial class BootstrapperTests : IDisposable
     {
         private readonly List<string> _log = new List<string>();
         private readonly TemporarySettings _store = new TemporarySettings();
