@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
 using System.Linq;
 using System.Windows.Input;
 using Autofac;
@@ -19,6 +21,7 @@ using Zaldaro.Jobs.Da;
 using Zaldaro.Jobs.HitGeoCoordinates;
 using Zaldaro.Jobs.MediaExplorer;
 using Zaldaro.Manager.Jobs;
+using Zaldaro.Manager.Schema;
 using Zaldaro.Manager.MutableTagsComments;
 using Zaldaro.Model.JobKeys;
 using Zaldaro.Analysis.DataProviders.Schema;
@@ -34,6 +37,7 @@ using Zaldaro.ViewModels.Exporting;
 using Zaldaro.ViewModels.Exporting.ExportWizard;
 using Zaldaro.ViewModels.Keywords.ManageKeywords;
 using Zaldaro.ViewModels.MultiItemCards.Profiles.ManageProfiles;
+using static Zaldaro.IEF.Examine.Modules.JobsModule;
 
 namespace Zaldaro.IEF.Examine.Tests
 {
@@ -62,6 +66,63 @@ namespace Zaldaro.IEF.Examine.Tests
                     builder.RegisterModule(module);
             });
 
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void JobsManagerResolvesWithItsFactoriesAndTheMediaJobOnlyWithLawEnforcement(bool lawEnforcement)
+        {
+            using (var container = Build(new JobsModule(lawEnforcement, false)))
+            {
+                Assert.IsType<JobsManager>(container.Resolve<IJobsManager>());
+                var factories = container.Resolve<IEnumerable<IJobFactory>>().ToList();
+                Assert.Equal(lawEnforcement ? 17 : 16, factories.Count);
+                Assert.Equal(lawEnforcement, factories.OfType<MediaExplorerJobFactory>().Any());
+                // Keyed and As<IJobFactory> on one singleton: the keyed lookup is the listed instance.
+                Assert.Same(factories.OfType<IndexingJobFactory>().Single(), container.ResolveKeyed<IJobFactory>(JobTypeKeys.IndexingJobKey));
+                Assert.Same(factories.OfType<HitGeoCoordinateJobFactory>().Single(), container.ResolveKeyed<IJobFactory>(JobTypeKeys.HitGeoCoordinateJobKey));
+                // The media results helper joins only with law enforcement; a single resolve gets the artifacts one.
+                Assert.Equal(lawEnforcement ? 2 : 1, container.Resolve<IEnumerable<IAnalyticsShowResultsHelper>>().Count());
+                Assert.IsType<AnalyticsShowArtifactsResults>(container.Resolve<IAnalyticsShowResultsHelper>());
+            }
+        }
+
+        [Fact]
+        public void EachJobKeyResolvesItsKeyTypeAndTheSchemaUpgraderGetsTheSchemaKey()
+        {
+            using (var container = Build(new JobsModule(false, false)))
+            {
+                foreach (var key in Enum.GetValues(typeof(JobTypeKeys)).Cast<JobTypeKeys>().Where(k => k != JobTypeKeys.ChatClassificationJobKey))
+                    Assert.Equal(key.ToString(), container.ResolveKeyed<IJobTypeKey>(key).GetType().Name);
+
+                // The chat classification key serves only the serializer.
+                Assert.False(container.IsRegisteredWithKey<IJobTypeKey>(JobTypeKeys.ChatClassificationJobKey));
+                Assert.IsType<Zaldaro.Jobs.Da.ChatClassification.ClassificationJobSerializer>(container.ResolveKeyed<IJobSerializer>(JobTypeKeys.ChatClassificationJobKey));
+
+                var schemaKey = container.ResolveKeyed<IJobTypeKey>(JobTypeKeys.SchemaUpgradeJobKey);
+                Assert.Same(schemaKey, ((SchemaUpgrader)container.Resolve<ISchemaUpgrader>()).JobTypeKey);
+                Assert.Same(schemaKey, container.ResolveKeyed<IJobTypeKey>(JobTypeKeys.SchemaUpgradeJobKey));
+                // Only the media explorer key is made anew on each lookup.
+                Assert.NotSame(container.ResolveKeyed<IJobTypeKey>(JobTypeKeys.MediaExplorerJobKey), container.ResolveKeyed<IJobTypeKey>(JobTypeKeys.MediaExplorerJobKey));
+            }
+        }
+
+        [Fact]
+        public void ExporterWizardAndParameterFactoriesResolveUnderTheirKeys()
+        {
+            using (var container = Build(new ExportingLifetimeModule(), new ExportingModule()))
+            {
+                Assert.IsType<ExporterFactory>(container.Resolve<IExporterFactory>());
+                Assert.Same(container.Resolve<ExportWizardViewModelFactory>(), container.Resolve<IExportWizardViewModelFactory>());
+
+                ExportType TypeUnder(string key) => ((ExportCommandParameterFactory)container.ResolveKeyed<IExportCommandParameterFactory>(key)).ExportType;
+                Assert.Equal(ExportType.General, TypeUnder(ExportingModule.ExportCommandParameterFactoryNoneKey));
+                Assert.Equal(ExportType.VICTim2Format, TypeUnder(ExportingModule.ExportCommandParameterFactoryVic2Key));
+                Assert.Equal(ExportType.VICTim13Format, TypeUnder(ExportingModule.ExportCommandParameterFactoryVic13Key));
+                // The unkeyed factory is ExportingLifetimeModule's.
+                Assert.Equal(ExportType.MultipleWithChildren, ((ExportCommandParameterFactory)container.Resolve<IExportCommandParameterFactory>()).ExportType);
+            }
+        }
+
         [Fact]
         public void ManageProfilesResolvesThroughTheModulesOwnProfileRegistrations()
         {
@@ -70,6 +131,48 @@ namespace Zaldaro.IEF.Examine.Tests
                 Assert.IsType<ManageProfilesCommand>(container.Resolve<IManageProfilesCommand>());
                 Assert.IsType<ManageProfilesViewModelFactory>(container.Resolve<IManageProfilesViewModelFactory>());
                 Assert.Equal(2, container.Resolve<IEnumerable<Zaldaro.Messaging.IMessageBusClient>>().Count());
+            }
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ClassifierDialogsTakeTheMutableTagIndexOnlyWhenItIsRegistered(bool withIndex)
+        {
+            var modules = new List<Autofac.Core.IModule> { new DataAnalyticsModule() };
+            if (withIndex)
+                modules.Add(new MutableTagsAndCommentsIndexModule());
+            using (var container = Build(modules.ToArray()))
+            {
+                var factory = (RunClassifiersDialogFactory)container.Resolve<IRunClassifiersDialogFactory>();
+                if (withIndex)
+                    Assert.Same(container.Resolve<IMutableTagsCommentsSyncController>(), factory.SyncController);
+                else
+                    Assert.Null(factory.SyncController);
+            }
+        }
+
+        [Fact]
+        public void AnalyticsCommandsAndTheOcrHelperResolveAndOcrIsNotLicensed()
+        {
+            using (var container = Build(new DataAnalyticsModule(), new LicensingModule(_early.Container), new FeaturesModule(_early.Container), new JobsModule(false, false), new FindSimilarImagesModule()))
+            {
+                Assert.IsType<RunChatClassifiersCommand>(container.ResolveKeyed<ICommand>(DataAnalyticsModule.RunChatClassifiersCommandKey));
+                Assert.IsType<RunPictureClassifiersCommand>(container.ResolveKeyed<ICommand>(DataAnalyticsModule.RunPictureClassifiersCommandKey));
+                Assert.IsType<ExtractTextFromImagesCommand>(container.ResolveKeyed<ICommand>(DataAnalyticsModule.ExtractTextFromImagesCommandKey));
+
+                // Both OCR keys give the licensing library's one feature, and the refusing licence leaves it off.
+                var ocr = ((OcrExtractTextHelper)container.Resolve<IOcrExtractTextHelper>()).Feature;
+                Assert.Same(ocr, container.ResolveKeyed<Zaldaro.Licensing.Interfaces.IFeature>(FeaturesModule.ZaldaroOCRFeature));
+                Assert.False(ocr.IsLicensed);
+
+                var findSimilar = (FindSimilarContainer)container.Resolve<IFindSimilarContainer>();
+                var build = Assert.IsType<BuildFindSimilarCommand>(findSimilar.BuildFindSimilarCommand);
+                Assert.True(build.UseCbirState);
+                Assert.Same(container.ResolveKeyed<IJobTypeKey>(JobTypeKeys.FeatureVectorExtractionJobKey), build.JobTypeKey);
+                Assert.IsType<FindSimilarCaseImageCommand>(findSimilar.FindSimilarCaseImageCommand);
+                Assert.IsType<FindSimilarExternalImageCommand>(findSimilar.FindSimilarExternalImageCommand);
+                Assert.False(((BuildFindSimilarCommand)container.ResolveKeyed<ICommand>(FindSimilarImagesModule.BuildFindSimilarNoCbirKey)).UseCbirState);
             }
         }
 
@@ -125,6 +228,58 @@ namespace Zaldaro.IEF.Examine.Tests
                 Assert.Equal(thorn, integrations.Any(i => i is ThornProductIntegration));
                 Assert.Equal(thorn, container.Resolve<IEnumerable<IBootstrapper>>().OfType<ThornBootStrapper>().Any());
             }
+        }
+
+        [Theory]
+        [InlineData(true, false, true)]
+        [InlineData(false, false, false)]
+        [InlineData(true, true, false)]
+        public void CopilotIsRegisteredOnlyWithGooseOnAndNoPortableCaseAndItsTabsGetTheKeyedServices(bool goose, bool portable, bool registered)
+        {
+            var caseFolder = portable ? MakeCase() : null;
+            try
+            {
+                using (var early = portable ? new EarlyScope(new[] { caseFolder, "--portable-case" }) : new EarlyScope())
+                using (var initialScope = early.Container.BeginLifetimeScope(b =>
+                       {
+                           if (goose)
+                               b.RegisterInstance<IFeatureManager>(new GooseOn(early.Resolve<IFeatureManager>()));
+                       }))
+                using (var container = Build(initialScope, new ArtifactModule(false), new TelemetryModule(initialScope), new GooseModule(initialScope)))
+                {
+                    Assert.Equal(registered, container.IsRegisteredWithKey<Zaldaro.Controls.ViewModels.Dialogs.IDialogViewModel>(Integration.Copilot));
+                    if (!registered)
+                        return;
+                    // The lambda registration, last under the key, builds the dialog with the tabs in order.
+                    var dialog = (CopilotDialogViewModel)container.ResolveKeyed<Zaldaro.Controls.ViewModels.Dialogs.IDialogViewModel>(Integration.Copilot);
+                    Assert.Equal(typeof(QaCopilotTabViewModel), dialog.DefaultTab);
+                    Assert.Equal(4, dialog.Tabs.Count());
+                    // The REY GA4 manager keyed in the early scope and the artifact group lookup keyed by explorer reach the tabs.
+                    var reyGa4 = early.Container.ResolveKeyed<Zaldaro.Analytics.IProductAwareAnalyticsManager>("REY_GA4_MANAGER_KEY");
+                    object Property(object tab, string name) => tab.GetType().GetProperty(name).GetValue(tab);
+                    Assert.All(dialog.Tabs, tab => Assert.Same(reyGa4, Property(tab, "AnalyticsManager")));
+                    Assert.All(dialog.Tabs.Where(t => !(t is SettingsCopilotTabViewModel)), tab => Assert.NotNull(Property(tab, "ArtifactGroupLookup")));
+                }
+            }
+            finally
+            {
+                if (caseFolder != null)
+                    Directory.Delete(caseFolder, true);
+            }
+        }
+
+        /// <summary>A case folder whose Case.mfdb has the schema version the program opens.</summary>
+        private static string MakeCase()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "examine-goose-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, SchemaValidator.CaseFileName)))
+            {
+                connection.Open();
+                using (var command = new SQLiteCommand("CREATE TABLE t(x); PRAGMA user_version = " + SchemaValidator.CurrentSchemaVersion, connection))
+                    command.ExecuteNonQuery();
+            }
+            return folder;
         }
 
         /// <summary>The profile and comment registrations, which the module keeps reusable for a derived module.</summary>

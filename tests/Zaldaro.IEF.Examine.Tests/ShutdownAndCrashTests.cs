@@ -3,17 +3,31 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.SQLite;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 using Zaldaro.ApplicationSettings;
 using Zaldaro.Artifacts.Api.Metadata;
 using Zaldaro.Controls.ViewModels.MessageBox;
+using Zaldaro.Controls.Wpf.Licensing;
+using Zaldaro.Controls.Wpf.Licensing.Commands;
+using Zaldaro.IEF.Examine.AppStartup;
+using Zaldaro.IEF.Examine.Licensing;
 using Zaldaro.IEF.Examine.Telemetry;
 using Zaldaro.Licensing.Interfaces;
 using Zaldaro.Localization;
 using Zaldaro.Logging;
+using Zaldaro.Messaging;
+using Zaldaro.Utilities.Disk;
+using Zaldaro.ViewModels.Explorers;
+using Zaldaro.ViewModels.HitItems;
+using Zaldaro.ViewModels.HitItems.Artifact;
+using Zaldaro.ViewModels.HitItems.ChatThread;
+using Zaldaro.ViewModels.HitItems.FileSystem;
+using Zaldaro.ViewModels.InteractionEventArgs.Telemetry.Timing;
 using Zaldaro.Threading.Tasks;
 
 // Methods named like the WPF frames whose faults FatalExceptionManager recognises by stack trace.
@@ -39,7 +53,7 @@ namespace Zaldaro.IEF.Examine.Tests
 {
     /// <summary>
     /// The crash path of FatalExceptionManager without a dispatcher (Mono has no WPF): the dialog itself is read, not
-    /// run. ShutdownManager needs System.Windows.Application in its constructor and is read, not run.
+    /// run. ShutdownManager's crash handlers need System.Windows.Application and are read, not run.
     /// </summary>
     public class ShutdownAndCrashTests : IDisposable
     {
@@ -108,6 +122,61 @@ namespace Zaldaro.IEF.Examine.Tests
             Assert.True(_root.Token.IsCancellationRequested);
             Assert.Equal(new object[] { exception, true, caseId, "finished" }, _telemetry.Calls);
             Assert.True(_settings.Get<bool>(SettingsKey.ForceSoftwareRendering));
+        }
+
+        [Fact]
+        public void NormalExitRunsTheCleanupOnceClosesTheLicenceAndFinishesTelemetry()
+        {
+            var log = new List<string>();
+            var cards = new object[] { new Recorder<IVirtualArtifactHitItem>("artifact cards", log), new Recorder<IChatThreadViewModel>("chat cards", log), new Recorder<IFileSystemHitItem>("file cards", log), new Recorder<IHitItem>("registry cards", log) };
+            var manager = (ShutdownManager)FormatterServices.GetUninitializedObject(typeof(ShutdownManager));
+            var arguments = new object[]
+            {
+                Create(), new Recorder<object>("temp files", log), new Recorder<object>("analytics client", log), new Recorder<object>("scan monitor", log),
+                new Recorder<object>("restart manager", log), _telemetry, null, new ClosingLicence(log), _root, new Recorder<object>("time tracker", log),
+                cards[0], cards[1], cards[2], cards[3],
+            };
+            // The constructor's last step hooks System.Windows.Application (absent on Mono): every field is set before it.
+            Assert.Throws<TargetInvocationException>(() => typeof(ShutdownManager).GetConstructors()[0].Invoke(manager, arguments));
+
+            manager.Initialize();
+            manager.ShutDown();
+            Assert.True(_root.Token.IsCancellationRequested);
+            manager.ShutDown();
+
+            Assert.Equal(new[]
+            {
+                "licence closing", "scan monitor", "artifact cards", "chat cards", "file cards", "registry cards", "time tracker", "temp files",
+                "analytics client", "restart manager",
+                "licence closing", "scan monitor", "analytics client", "restart manager",
+            }, log);
+            Assert.Equal(new object[] { false, "finished" }, _telemetry.Calls);
+        }
+
+        private class Recorder<T> : ISingleItemCardsProvider<T>, ITempFileManager, IScanGenerationMonitor, IExamineRestartManager, ITelemetryTimeTrackerManager
+        {
+            private readonly string _name;
+            private readonly List<string> _log;
+            public Recorder(string name, List<string> log) { _name = name; _log = log; }
+            public void Dispose() => _log.Add(_name);
+            public void SubscribeToEvents(IMessageBus messageBus) { }
+            public void UnsubscribeFromEvents(IMessageBus messageBus) { }
+        }
+
+        private class ClosingLicence : IExamineLicensingManager
+        {
+            private readonly List<string> _log;
+            public ClosingLicence(List<string> log) => _log = log;
+            public event EventHandler OnCorporateModeChanged;
+            public event EventHandler OnAxiomOcrFeatureChanged;
+            public IZaldaroLicenseManager ZaldaroLicenseManager => null;
+            public ILaunchGatekeeperCommand LaunchGatekeeperCommand => null;
+            public IShowLicensingDialogCommand ShowLicensingDialogCommand => null;
+            public bool MainWindowVisible { get; set; }
+            public Task HandleExamineClosing() { _log.Add("licence closing"); return Task.CompletedTask; }
+            public void ShowNoSmsDialog() { }
+            public Task<IReadOnlyCollection<LicenseMetadata>> OpenLicenseSources() => Task.FromResult<IReadOnlyCollection<LicenseMetadata>>(new LicenseMetadata[0]);
+            public void ShowLicenseLoadedDialog() { }
         }
 
         private class RecordingTelemetry : ITelemetryCapture
