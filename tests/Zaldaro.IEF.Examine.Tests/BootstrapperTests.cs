@@ -144,8 +144,8 @@ namespace Zaldaro.IEF.Examine.Tests
         [InlineData(true, false, false)]
         public void UploadToReviewSettingIsForcedOffWhileItsFeatureIsOff(bool featureDefined, bool stored, bool kept)
         {
-            var features = new FeatureManager(() => new Dictionary<string, bool> { [ExamineFeatureFlags.UPLOAD_TO_REVIEW_FEATURE] = featureDefined });
-            features.Open();
+            // A fake: runtime feature flags are process-wide, and other tests set them.
+            var features = new FixedFeatures(ExamineFeatureFlags.UPLOAD_TO_REVIEW_FEATURE, featureDefined);
             _settings.Set(SettingsKey.UploadToReviewEnabled, stored);
 
             new FeatureBootstrapper(features, _settings).Bootstrap();
@@ -298,6 +298,16 @@ namespace Zaldaro.IEF.Examine.Tests
         {
             public string CheckedPath { get; private set; }
             public void CheckAndUpdateModel(string modelPath) => CheckedPath = modelPath;
+        }
+
+        private sealed class FixedFeatures : IFeatureManager, IFeature
+        {
+            private readonly string _flag;
+            public FixedFeatures(string flag, bool enabled) { _flag = flag; Enabled = enabled; }
+            public bool Enabled { get; }
+            public IFeature this[string flag] => flag == _flag ? this : throw new ArgumentException(flag);
+            public void Open() { }
+            public void AddProvider(IFeatureProvider provider) { }
         }
     }
 }

@@ -11,6 +11,9 @@ using Zaldaro.Io.Files;
 using Zaldaro.Logging;
 using Zaldaro.Model.Case.CaseTypes;
 
+// Runtime feature flags, the logger and the trusted storage folder are process-wide: test classes run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Zaldaro.IEF.Examine.Tests
 {
     /// <summary>
