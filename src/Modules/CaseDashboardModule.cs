@@ -289,8 +289,7 @@ namespace Zaldaro.IEF.Examine.Modules
                     .SingleInstance();
             }
 
-            // This flag comes from Axiom.Common.Features, not from the ExamineFeatureFlags
-            // imported under Zaldaro.Features.
+            // The same flag that GooseModule reads for the Copilot itself.
             if (featureManager[ExamineFeatureFlags.PROJECT_GOOSE].Enabled && !_isPortableCase)
             {
                 builder

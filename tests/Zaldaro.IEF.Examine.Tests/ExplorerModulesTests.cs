@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Autofac;
 using Xunit;
 using Zaldaro.Analysis.DataProviders.Artifacts;
@@ -9,6 +8,11 @@ using Zaldaro.Application.RegistryViewer.ViewModel;
 using Zaldaro.Controls.ViewModels.Dialogs;
 using Zaldaro.IEF.Examine.AppStartup;
 using Zaldaro.IEF.Examine.Modules;
+using Zaldaro.IEF.Examine.Modules.Cards;
+using Zaldaro.IEF.Examine.Modules.FilterBars;
+using Zaldaro.IEF.Examine.Modules.ViewRelatedModules;
+using Zaldaro.Model.Case.CaseTypes;
+using Zaldaro.PostProcessing.Keywords;
 using Zaldaro.ViewModels.Cards.ChatThreading;
 using Zaldaro.ViewModels.Dashboard.CaseDashboardItems.CloudInsights;
 using Zaldaro.ViewModels.Explorers;
@@ -38,7 +42,7 @@ namespace Zaldaro.IEF.Examine.Tests
 {
     public class ExplorerModulesTests
     {
-        [AppFact]
+        [Fact]
         public void ArtifactExplorerGetsItsHitsExplorerChatThreadExplorerFilterBarCardsAndViewStates()
         {
             using (var app = new AppContainer())
@@ -47,21 +51,21 @@ namespace Zaldaro.IEF.Examine.Tests
                 var hits = Assert.IsType<ArtifactHitsExplorerViewModel>(explorer.ArtifactHitsExplorer);
                 Assert.Same(app.ResolveKeyed<IArtifactHitsExplorerViewModel>(Explorer.Artifact), hits);
                 Assert.IsType<ChatThreadingExplorerViewModel>(explorer.ChatThreadExplorer);
-                Assert.Same(app.ResolveKeyed<IViewDropdownViewModel>(app.Const("ArtifactModule", "MultiItemViewChangeDropdownKey")), explorer.ViewDropdown);
+                Assert.Same(app.ResolveKeyed<IViewDropdownViewModel>(ArtifactModule.MultiItemViewChangeDropdownKey), explorer.ViewDropdown);
 
                 var filterBar = Assert.IsType<FilterBarViewModel>(hits.FilterBarViewModel);
                 Assert.Equal(Types(app.ResolveKeyed<IEnumerable<IFilterViewModel>>(Explorer.Artifact)), Types(filterBar.Filters));
                 Assert.NotEmpty(filterBar.Filters);
                 Assert.Same(app.ResolveKeyed<ISingleItemCardsProvider<IVirtualArtifactHitItem>>(Explorer.Artifact), hits.SingleItemCardsProvider);
                 Assert.Equal(Types(app.Resolve<IEnumerable<IViewStateManager>>()), Types(hits.ViewStateManagers));
-                Assert.Same(app.ResolveKeyed<IInteractionEventBroker>(app.BrokerKey("SwitchToArtifact")), hits.InteractionEventBroker);
+                Assert.Same(app.ResolveKeyed<IInteractionEventBroker>(EventBrokerModule.EventBroker.SwitchToArtifact), hits.InteractionEventBroker);
                 Assert.Null(hits.HeaderBar);
                 var typeList = Assert.IsType<ArtifactTypeListViewModel>(hits.ArtifactTypeListViewModel);
                 Assert.Same(app.Resolve<IArtifactHitsExplorerCompleteArtifactVersionProvider>(), typeList.ArtifactHitsExplorerCompleteArtifactVersionProvider);
             }
         }
 
-        [AppFact]
+        [Fact]
         public void DashboardExplorerGetsTheDashboardNavigationViewAndSwitchBroker()
         {
             using (var app = new AppContainer())
@@ -69,11 +73,11 @@ namespace Zaldaro.IEF.Examine.Tests
                 var explorer = Assert.IsType<DashboardExplorerViewModel>(app.ResolveKeyed<IExplorerViewModel>(Explorer.Dashboard));
                 Assert.Same(app.ResolveKeyed<INavigationViewOption>(Explorer.Dashboard), explorer.NavigationView);
                 Assert.Same(app.ResolveKeyed<IViewOption>(Explorer.Dashboard), explorer.View);
-                Assert.Same(app.ResolveKeyed<IInteractionEventBroker>(app.BrokerKey("SwitchToDashboardExplorer")), explorer.SwitchToDashboardBroker);
+                Assert.Same(app.ResolveKeyed<IInteractionEventBroker>(EventBrokerModule.EventBroker.SwitchToDashboardExplorer), explorer.SwitchToDashboardBroker);
             }
         }
 
-        [AppFact]
+        [Fact]
         public void ChatThreadingExplorerSharesTheArtifactFilterBarAndGetsBothCardProviders()
         {
             using (var app = new AppContainer())
@@ -87,7 +91,7 @@ namespace Zaldaro.IEF.Examine.Tests
             }
         }
 
-        [AppFact]
+        [Fact]
         public void FileSystemExplorerWrapsTheFileAndFolderExplorerWithItsFilterBarAndCards()
         {
             using (var app = new AppContainer())
@@ -101,7 +105,7 @@ namespace Zaldaro.IEF.Examine.Tests
             }
         }
 
-        [AppFact]
+        [Fact]
         public void RegistryExplorerGetsTheHiveColumnAsItsOnlyViewAndTheRegistryFilterBar()
         {
             using (var app = new AppContainer())
@@ -114,7 +118,7 @@ namespace Zaldaro.IEF.Examine.Tests
             }
         }
 
-        [AppFact]
+        [Fact]
         public void RelationshipExplorerGetsTheRelationshipFilterBarWithItsFilters()
         {
             using (var app = new AppContainer())
@@ -126,7 +130,7 @@ namespace Zaldaro.IEF.Examine.Tests
             }
         }
 
-        [AppFact]
+        [Fact]
         public void TimelineExplorerGetsTheTimelineFilterBarWithItsFilters()
         {
             using (var app = new AppContainer())
@@ -138,12 +142,12 @@ namespace Zaldaro.IEF.Examine.Tests
             }
         }
 
-        [AppFact]
+        [Fact]
         public void WorldMapAndRouteViewsShareTheWorldMapRowAndTheArtifactFilterBar()
         {
             using (var app = new AppContainer())
             {
-                var row = app.ResolveKeyed<IArtifactRowViewOption>(app.Key("ViewRelatedModules.HitViewsModule+ViewModelKey", "WorldMapRow"));
+                var row = app.ResolveKeyed<IArtifactRowViewOption>(HitViewsModule.ViewModelKey.WorldMapRow);
                 var map = Assert.IsType<WorldMapViewModel>(app.Resolve<IWorldMapViewModel>());
                 Assert.Same(row, Assert.Single(map.Views));
                 var route = Assert.IsType<RouteViewModel>(app.Resolve<IRouteViewModel>());
@@ -152,7 +156,7 @@ namespace Zaldaro.IEF.Examine.Tests
             }
         }
 
-        [AppTheory]
+        [Theory]
         [InlineData(false)]
         [InlineData(true)]
         public void LawEnforcementAddsTheMediaExplorerTheThumbnailHeaderAndTheMediaCategoryCard(bool lawEnforcement)
@@ -176,7 +180,7 @@ namespace Zaldaro.IEF.Examine.Tests
             }
         }
 
-        [AppTheory]
+        [Theory]
         [InlineData(true, false, true)]
         [InlineData(true, true, false)]
         [InlineData(false, false, false)]
@@ -192,7 +196,7 @@ namespace Zaldaro.IEF.Examine.Tests
             }
         }
 
-        [AppTheory]
+        [Theory]
         [InlineData(false)]
         [InlineData(true)]
         public void LogExplorerFlagAddsTheLogExplorerWithItsBroker(bool logExplorer)
@@ -207,7 +211,7 @@ namespace Zaldaro.IEF.Examine.Tests
             }
         }
 
-        [AppTheory]
+        [Theory]
         [InlineData(false)]
         [InlineData(true)]
         public void PortableCaseGivesTheArtifactFilterBarThePortableKeywordSearch(bool portable)
@@ -220,7 +224,7 @@ namespace Zaldaro.IEF.Examine.Tests
             }
         }
 
-        [AppFact]
+        [Fact]
         public void TheExplorerDropDownListsOneLeftNavigationViewPerExplorer()
         {
             using (var app = new AppContainer())
@@ -232,35 +236,19 @@ namespace Zaldaro.IEF.Examine.Tests
                     app.ResolveKeyed<IExplorerViewModel>(Explorer.FileSystem), app.ResolveKeyed<IExplorerViewModel>(Explorer.Registry),
                     app.ResolveKeyed<IExplorerViewModel>(Explorer.Relationships), app.ResolveKeyed<IExplorerViewModel>(Explorer.Timeline)
                 }, explorers);
-                var dropdown = Assert.IsType<ViewDropdownViewModel>(app.ResolveKeyed<IViewDropdownViewModel>(app.Const("ExplorerModule", "ExplorerDropDownKey")));
+                var dropdown = Assert.IsType<ViewDropdownViewModel>(app.ResolveKeyed<IViewDropdownViewModel>(ExplorerModule.ExplorerDropDownKey));
                 Assert.Equal(explorers.Select(e => e.LeftNavView), dropdown.ViewOptions);
                 Assert.Equal("LeftNavViewChange", dropdown.Name);
             }
         }
 
-        /// <summary>Skipped while some module of the application container is not in the build yet.</summary>
-        private sealed class AppFactAttribute : FactAttribute
-        {
-            public AppFactAttribute() => Skip = SkipReason();
-
-            public static string SkipReason()
-            {
-                var missing = AppContainer.MissingModules.ToList();
-                return missing.Count == 0 ? null : "Not in the build yet: " + string.Join(", ", missing);
-            }
-        }
-
-        private sealed class AppTheoryAttribute : TheoryAttribute
-        {
-            public AppTheoryAttribute() => Skip = AppFactAttribute.SkipReason();
-        }
-
         private static IEnumerable<Type> Types(IEnumerable<object> items) => items.Select(i => i.GetType()).ToList();
 
         /// <summary>
-        /// The application container as AppLoader.BuildApplicationLifetimeScope builds it, in its order, on the early
-        /// scope, with the flags given (AppLoader takes them from ModuleHelper); the dialog service and shutdown wrapper are
-        /// fakes (WPF). Modules are found by name, so the file compiles while some are still out of the build.
+        /// The application container as AppLoader.BuildApplicationLifetimeScope builds it, from its modules in its order, on
+        /// the early scope, with the flags given (AppLoader takes them from ModuleHelper). Fakes stand for WPF: the dialog
+        /// service, the shutdown wrapper, and the modules whose Load needs WPF (no PresentationFramework under Mono) are
+        /// left out, with what the explorers take from them registered as those modules do.
         /// </summary>
         private sealed class AppContainer : IDisposable
         {
@@ -270,142 +258,22 @@ namespace Zaldaro.IEF.Examine.Tests
             public AppContainer(bool lawEnforcement = false, bool email = false, bool log = false, bool portable = false, bool corporate = false)
             {
                 var b = new ContainerBuilder();
-                foreach (var module in Plan(_early.Container, lawEnforcement, email, log, portable, corporate))
-                    Add(b, module.Item1, module.Item2);
-                b.RegisterModule<Zaldaro.Model.Case.CaseTypes.CaseTypeModule>();
-                b.RegisterModule<Zaldaro.PostProcessing.Keywords.KeywordsModule>();
-                // TagsCommentsAndProfilesModule names a WPF converter type in Load, so it cannot load under Mono: its
-                // tags provider, which the media and email explorers take, is registered as that module does.
-                if (LeftOut.Contains("TagsCommentsAndProfilesModule"))
+                foreach (var module in Modules(_early.Container, lawEnforcement, email, log, portable, corporate))
+                    Add(b, module);
+                if (LeftOut.Contains(typeof(TagsCommentsAndProfilesModule)))
                     b.RegisterType<Zaldaro.Analysis.DataProviders.Tags.TagsProvider>().As<Zaldaro.Analysis.DataProviders.Tags.ITagsProvider>().SingleInstance();
-                // KeyBindingsModule's key binding provider holds WPF key bindings: the explorers' key binding helper is
-                // registered as that module does.
-                if (LeftOut.Contains("KeyBindingsModule"))
+                if (LeftOut.Contains(typeof(KeyBindingsModule)))
                     b.RegisterType<Zaldaro.ViewModels.KeyBindings.ExplorerKeyBindingHelper>().As<Zaldaro.ViewModels.KeyBindings.IExplorerKeyBindingHelper>().SingleInstance();
                 b.RegisterInstance<IDialogService>(_early.Dialogs);
                 b.RegisterInstance<IShutdownWrapper>(_early.Resolve<IShutdownWrapper>());
                 _container = b.Build();
             }
 
-            /// <summary>The program's modules that are not in the build yet (none once the start is in).</summary>
-            public static IEnumerable<string> MissingModules =>
-                Plan(null, false, false, false, false, false).Select(m => m.Item1).Where(m => Type(m) == null).ToList();
-
-            /// <summary>AppLoader's modules, in its order, with the arguments it passes (CaseTypeModule and KeywordsModule, stand-ins, are added as types).</summary>
-            private static IEnumerable<Tuple<string, object[]>> Plan(ILifetimeScope s, bool lawEnforcement, bool email, bool log, bool portable, bool corporate)
-            {
-                yield return M("ArtifactModule", lawEnforcement);
-                yield return M("DateTimeAndCultureModule");
-                yield return M("LoggingModule");
-                yield return M("ThreadingModule", s);
-                yield return M("ExportingLifetimeModule");
-                yield return M("ApplicationBootstrapperModule");
-                yield return M("AppMenusModule", s, lawEnforcement, email, portable);
-                yield return M("ApplicationModule", s);
-                yield return M("BehavioursModule");
-                yield return M("ExamineResourcesModule");
-                yield return M("Cards.CardFactoryArtifactModule", s, lawEnforcement);
-                yield return M("Cards.CardFactoryFileSystemModule");
-                yield return M("Cards.CardFactoryModule");
-                yield return M("Cards.CardsProviderModule");
-                yield return M("Cards.CardModule");
-                yield return M("CaseContextModule");
-                yield return M("CaseDashboardModule", s, lawEnforcement, portable);
-                yield return M("ChatThreadModule");
-                yield return M("CloudModule");
-                yield return M("ColumnFilterModule");
-                yield return M("CommandModule");
-                yield return M("ContextMenuModule");
-                yield return M("ViewRelatedModules.ConvertersModule");
-                yield return M("DataAnalyticsModule");
-                yield return M("DataModule", s);
-                yield return M("DataProviderModule", s);
-                yield return M("DetailCardModule");
-                yield return M("DeviceInformationModule");
-                yield return M("ViewRelatedModules.DialogModule", s);
-                yield return M("DiscUtilsModule");
-                yield return M("DocumentationModule");
-                yield return M("EnrichmentModule");
-                yield return M("ExplorerModule", lawEnforcement, email, log, portable);
-                yield return M("ExportingModule");
-                yield return M("EventBrokerModule");
-                yield return M("FactoryModule");
-                yield return M("FeaturesModule", s);
-                yield return M("FileSystemModule");
-                yield return M("FilterModule");
-                yield return M("FilterBars.FilterBarArtifactFiltersModule", lawEnforcement, portable);
-                yield return M("FilterBars.FilterBarFileSystemFiltersModule");
-                yield return M("FilterBars.FilterBarRegistryFiltersModule");
-                yield return M("FilterBars.FilterBarRelationshipsFiltersModule");
-                yield return M("FilterBars.FilterBarTimelineFiltersModule");
-                yield return M("FindSimilarImagesModule");
-                yield return M("HashDbModule");
-                yield return M("HashSetsManagerModule");
-                yield return M("HelpModule");
-                yield return M("HitDataModule");
-                yield return M("ViewRelatedModules.HitViewsModule");
-                yield return M("JobsModule", lawEnforcement, email);
-                yield return M("KeyBindingsModule");
-                yield return M("KeywordExamineModule", portable);
-                yield return M("LocateSourceModule");
-                yield return M("LogExplorerModule");
-                yield return M("LicensingModule", s);
-                yield return M("LuceneModule");
-                yield return M("ManagerModule");
-                yield return M("MapsModule");
-                yield return M("MediaModule", lawEnforcement);
-                yield return M("MiscModule");
-                yield return M("MessageModule", s);
-                yield return M("Cards.MultiItemCardModule");
-                yield return M("Cards.MultiItemCardFactoryModule", lawEnforcement);
-                yield return M("OpenCasesModule");
-                yield return M("OsloModule");
-                yield return M("PortableCaseModule", s);
-                yield return M("ProcessModule", portable);
-                yield return M("RegistryModule");
-                yield return M("RelationshipModule");
-                yield return M("ReviewModule");
-                yield return M("SettingsModule", email);
-                yield return M("SourceModule");
-                yield return M("TagsCommentsAndProfilesModule");
-                yield return M("TelemetryModule", s);
-                yield return M("ThornModule", s);
-                yield return M("TimelineModule");
-                yield return M("UiModule");
-                yield return M("UpdaterModule");
-                yield return M("ViewRelatedModules.ViewsModule");
-                yield return M("ViewRelatedModules.ViewMiscModule");
-                yield return M("ViewRelatedModules.ViewStateModule");
-                yield return M("WorldMapModule");
-                yield return M("RoutesModule");
-                yield return M("RuntimeTrackerModule");
-                if (!portable)
-                {
-                    if (corporate || email)
-                        yield return M("MutableTagsAndCommentsIndexModule");
-                    if (email)
-                        yield return M("EmailExplorerModule");
-                    yield return M("GooseModule", s);
-                }
-            }
-
-            private static Tuple<string, object[]> M(string module, params object[] args) => Tuple.Create(module, args);
-
-            private static Type Type(string module) => typeof(ModuleHelper).Assembly.GetType("Zaldaro.IEF.Examine.Modules." + module);
+            public List<Type> LeftOut { get; } = new List<Type>();
 
             public T Resolve<T>() => _container.Resolve<T>();
 
             public T ResolveKeyed<T>(object key) => _container.ResolveKeyed<T>(key);
-
-            /// <summary>A member of an enum nested in a module (the modules are found by name).</summary>
-            public object Key(string enumType, string member) =>
-                Enum.Parse(typeof(ModuleHelper).Assembly.GetType("Zaldaro.IEF.Examine.Modules." + enumType, true), member);
-
-            public object BrokerKey(string member) => Key("EventBrokerModule+EventBroker", member);
-
-            /// <summary>A key constant of a module.</summary>
-            public object Const(string module, string name) =>
-                typeof(ModuleHelper).Assembly.GetType("Zaldaro.IEF.Examine.Modules." + module, true).GetField(name).GetValue(null);
 
             public void Dispose()
             {
@@ -413,29 +281,120 @@ namespace Zaldaro.IEF.Examine.Tests
                 _early.Dispose();
             }
 
-            /// <summary>Modules left out: not in the build yet, or their Load needs WPF (no PresentationFramework under Mono).</summary>
-            public List<string> LeftOut { get; } = new List<string>();
-
-            private void Add(ContainerBuilder builder, string module, params object[] args)
+            private static IEnumerable<Autofac.Core.IModule> Modules(ILifetimeScope s, bool lawEnforcement, bool email, bool log, bool portable, bool corporate)
             {
-                var type = Type(module);
-                Func<Autofac.Core.IModule> create = () => (Autofac.Core.IModule)Activator.CreateInstance(type,
-                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, args, null);
+                yield return new ArtifactModule(lawEnforcement);
+                yield return new DateTimeAndCultureModule();
+                yield return new LoggingModule();
+                yield return new ThreadingModule(s);
+                yield return new ExportingLifetimeModule();
+                yield return new ApplicationBootstrapperModule();
+                yield return new AppMenusModule(s, lawEnforcement, email, portable);
+                yield return new ApplicationModule(s);
+                yield return new BehavioursModule();
+                yield return new ExamineResourcesModule();
+                yield return new CardFactoryArtifactModule(s, lawEnforcement);
+                yield return new CardFactoryFileSystemModule();
+                yield return new CardFactoryModule();
+                yield return new CardsProviderModule();
+                yield return new CardModule();
+                yield return new CaseContextModule();
+                yield return new CaseDashboardModule(s, lawEnforcement, portable);
+                yield return new CaseTypeModule();
+                yield return new ChatThreadModule();
+                yield return new CloudModule();
+                yield return new ColumnFilterModule();
+                yield return new CommandModule();
+                yield return new ContextMenuModule();
+                yield return new ConvertersModule();
+                yield return new DataAnalyticsModule();
+                yield return new DataModule(s);
+                yield return new DataProviderModule(s);
+                yield return new DetailCardModule();
+                yield return new DeviceInformationModule();
+                yield return new DialogModule(s);
+                yield return new DiscUtilsModule();
+                yield return new DocumentationModule();
+                yield return new EnrichmentModule();
+                yield return new ExplorerModule(lawEnforcement, email, log, portable);
+                yield return new ExportingModule();
+                yield return new EventBrokerModule();
+                yield return new FactoryModule();
+                yield return new FeaturesModule(s);
+                yield return new FileSystemModule();
+                yield return new FilterModule();
+                yield return new FilterBarArtifactFiltersModule(lawEnforcement, portable);
+                yield return new FilterBarFileSystemFiltersModule();
+                yield return new FilterBarRegistryFiltersModule();
+                yield return new FilterBarRelationshipsFiltersModule();
+                yield return new FilterBarTimelineFiltersModule();
+                yield return new FindSimilarImagesModule();
+                yield return new HashDbModule();
+                yield return new HashSetsManagerModule();
+                yield return new HelpModule();
+                yield return new HitDataModule();
+                yield return new HitViewsModule();
+                yield return new JobsModule(lawEnforcement, email);
+                yield return new KeyBindingsModule();
+                yield return new KeywordExamineModule(portable);
+                yield return new KeywordsModule();
+                yield return new LocateSourceModule();
+                yield return new LogExplorerModule();
+                yield return new LicensingModule(s);
+                yield return new LuceneModule();
+                yield return new ManagerModule();
+                yield return new MapsModule();
+                yield return new MediaModule(lawEnforcement);
+                yield return new MiscModule();
+                yield return new MessageModule(s);
+                yield return new MultiItemCardModule();
+                yield return new MultiItemCardFactoryModule(lawEnforcement);
+                yield return new OpenCasesModule();
+                yield return new OsloModule();
+                yield return new PortableCaseModule(s);
+                yield return new ProcessModule(portable);
+                yield return new RegistryModule();
+                yield return new RelationshipModule();
+                yield return new ReviewModule();
+                yield return new SettingsModule(email);
+                yield return new SourceModule();
+                yield return new TagsCommentsAndProfilesModule();
+                yield return new TelemetryModule(s);
+                yield return new ThornModule(s);
+                yield return new TimelineModule();
+                yield return new UiModule();
+                yield return new UpdaterModule();
+                yield return new ViewsModule();
+                yield return new ViewMiscModule();
+                yield return new ViewStateModule();
+                yield return new WorldMapModule();
+                yield return new RoutesModule();
+                yield return new RuntimeTrackerModule();
+                if (!portable)
+                {
+                    if (corporate || email)
+                        yield return new MutableTagsAndCommentsIndexModule();
+                    if (email)
+                        yield return new EmailExplorerModule();
+                    yield return new GooseModule(s);
+                }
+            }
+
+            /// <summary>Registers the module unless its Load needs WPF, which a trial build shows.</summary>
+            private void Add(ContainerBuilder builder, Autofac.Core.IModule module)
+            {
                 try
                 {
-                    if (type != null)
-                    {
-                        var probe = new ContainerBuilder();
-                        probe.RegisterModule(create());
-                        probe.Build().Dispose();
-                        builder.RegisterModule(create());
-                        return;
-                    }
+                    var trial = new ContainerBuilder();
+                    trial.RegisterModule(module);
+                    trial.Build().Dispose();
                 }
                 catch (Exception e) when (e.ToString().Contains("PresentationFramework") || e.ToString().Contains("PresentationCore"))
                 {
+                    LeftOut.Add(module.GetType());
+                    return;
                 }
-                LeftOut.Add(module);
+                builder.RegisterModule(module);
             }
         }
     }
