@@ -80,7 +80,11 @@ namespace Zaldaro.ViewModels
                                    IOfficerWellnessReminderController officerWellnessReminderController,
                                    global::Zaldaro.Manager.Syncing.ITagSyncingHelper tagSyncingHelper)
         {
+            LaunchModeView = launchModeView;
         }
+
+        /// <summary>The view the layout opens in; null for the default.</summary>
+        public global::Zaldaro.ViewModels.ViewOptions.IViewOption LaunchModeView { get; }
 
         public System.Threading.Tasks.Task Initialization { get; } = System.Threading.Tasks.Task.CompletedTask;
         public void SubscribeToEvents(global::Zaldaro.Messaging.IMessageBus messageBus) { }

@@ -250,18 +250,22 @@ namespace Zaldaro.IEF.Examine.Tests
         /// service, the shutdown wrapper, and the modules whose Load needs WPF (no PresentationFramework under Mono) are
         /// left out, with what the explorers take from them registered as those modules do.
         /// </summary>
-        private sealed class AppContainer : IDisposable
+        internal sealed class AppContainer : IDisposable
         {
-            private readonly EarlyScope _early = new EarlyScope();
+            private readonly EarlyScope _early;
             private readonly IContainer _container;
 
-            public AppContainer(bool lawEnforcement = false, bool email = false, bool log = false, bool portable = false, bool corporate = false)
+            public AppContainer(bool lawEnforcement = false, bool email = false, bool log = false, bool portable = false, bool corporate = false, string[] args = null)
             {
+                _early = new EarlyScope(args ?? new string[0]);
                 var b = new ContainerBuilder();
                 foreach (var module in Modules(_early.Container, lawEnforcement, email, log, portable, corporate))
                     Add(b, module);
                 if (LeftOut.Contains(typeof(TagsCommentsAndProfilesModule)))
+                {
                     b.RegisterType<Zaldaro.Analysis.DataProviders.Tags.TagsProvider>().As<Zaldaro.Analysis.DataProviders.Tags.ITagsProvider>().SingleInstance();
+                    b.RegisterType<Zaldaro.Manager.Syncing.TagSyncingHelper>().As<Zaldaro.Manager.Syncing.ITagSyncingHelper>().SingleInstance();
+                }
                 if (LeftOut.Contains(typeof(KeyBindingsModule)))
                     b.RegisterType<Zaldaro.ViewModels.KeyBindings.ExplorerKeyBindingHelper>().As<Zaldaro.ViewModels.KeyBindings.IExplorerKeyBindingHelper>().SingleInstance();
                 b.RegisterInstance<IDialogService>(_early.Dialogs);
