@@ -14,9 +14,15 @@ namespace Zaldaro.Licensing
 
     public static class BuildTime
     {
-        /// <summary>The time the calling program was built: its assembly file's write time.</summary>
-        public static System.DateTime GetBuildTime() =>
-            System.IO.File.GetLastWriteTime((System.Reflection.Assembly.GetEntryAssembly() ?? typeof(BuildTime).Assembly).Location);
+        /// <summary>
+        /// The time the program was built, from its version: the build number counts days since 2000-01-01 and the
+        /// revision two-second steps since midnight.
+        /// </summary>
+        public static System.DateTime GetBuildTime()
+        {
+            var version = (System.Reflection.Assembly.GetEntryAssembly() ?? typeof(BuildTime).Assembly).GetName().Version;
+            return new System.DateTime(2000, 1, 1).AddDays(version.Build).AddSeconds(2 * version.Revision);
+        }
     }
     public class UnlicensedFeature : Zaldaro.Licensing.Interfaces.IFeature
     {

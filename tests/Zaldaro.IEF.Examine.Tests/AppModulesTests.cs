@@ -77,7 +77,7 @@ namespace Zaldaro.IEF.Examine.Tests
                 var provider = new ExamineAssemblyInformationProvider(settings);
                 var title = provider.GetWindowTitle();
 
-                Assert.StartsWith("Examine v3.0.0.0", title);
+                Assert.StartsWith("Examine v3.0.9843.0", title);
                 Assert.Equal(named, title.EndsWith("(software rendering)"));
             }
         }

@@ -39,7 +39,7 @@ namespace Zaldaro.IEF.Examine.Tests
                 Assert.NotNull(app.Resolve<IMessageBus>());
                 Assert.NotNull(app.Resolve<ICultureManager>().UserSystemCulture);
                 // The version the project file sets, which the application-start event compares.
-                Assert.Equal("3.0.0.0", app.Resolve<IExamineAssemblyInformationProvider>().Version);
+                Assert.Equal("3.0.9843.0", app.Resolve<IExamineAssemblyInformationProvider>().Version);
             }
         }
 
