@@ -35,19 +35,21 @@ namespace Zaldaro.IEF.Examine
                 _appLoader = new AppLoader(this, _args, null);
                 await _appLoader.BootstrapAsync();
                 await _appLoader.LoadApplicationScope();
-                _appStartupManager = new AppStartupManager();
-                _appStartupManager.Setup(_appLoader);
             }
             catch (Exception ex)
             {
                 // The crash handlers are not hooked yet: close the splash and end the program.
                 Logger.Debug("Start-up failed", ex);
-                SplashScreenWrapper.Close();
+                // Shutdown first: closing the last window would otherwise end the program with exit code 0.
                 Shutdown(1);
+                SplashScreenWrapper.Close();
                 return;
             }
 
-            // From here on ShutdownManager handles crashes.
+            // Resolving the bootstrappers builds ShutdownManager, which hooks the crash handlers: from here on a failing
+            // bootstrapper or later step is reported by FatalExceptionManager.
+            _appStartupManager = new AppStartupManager();
+            _appStartupManager.Setup(_appLoader);
             await _appStartupManager.StartUpAsync();
         }
 

@@ -8,6 +8,6 @@ namespace Zaldaro.Analysis.DataProviders.Bootstrap
 
     public class ExeDirectoryProvider : IExeDirectoryProvider
     {
-        public string ExeDirectory { get; set; }
+        public string ExeDirectory { get; } = System.AppDomain.CurrentDomain.BaseDirectory;
     }
 }

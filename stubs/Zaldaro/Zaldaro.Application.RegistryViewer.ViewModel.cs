@@ -4,7 +4,7 @@ namespace Zaldaro.Application.RegistryViewer.ViewModel
 {
     public class RegistryExplorerViewModel : Zaldaro.ViewModels.Explorers.IExplorerViewModel
     {
-        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView { get; set; }
+        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView => NavigationView;
         public RegistryExplorerViewModel(Zaldaro.ViewModels.HitItems.IRegistryHitItemsProvider registryHitItemsProvider, Zaldaro.ViewModels.ViewOptions.INavigationViewOption navigationView, System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.ViewOptions.IViewOption> views, Zaldaro.ViewModels.FilterBar.IFilterBarViewModel filterBar, Zaldaro.ViewModels.Explorers.ISingleItemCardsProvider<Zaldaro.ViewModels.HitItems.IHitItem> cardsProvider, Zaldaro.ViewModels.InteractionEventArgs.IInteractionEventBroker switchToRegistryBroker, Zaldaro.ViewModels.MultiItemCards.IMultiItemCardFactory<Zaldaro.ViewModels.HitItems.IHitItem>[] multiItemCardFactories) { RegistryHitItemsProvider = registryHitItemsProvider; NavigationView = navigationView; Views = views; FilterBar = filterBar; CardsProvider = cardsProvider; SwitchToRegistryBroker = switchToRegistryBroker; MultiItemCardFactories = multiItemCardFactories; }
         public Zaldaro.ViewModels.HitItems.IRegistryHitItemsProvider RegistryHitItemsProvider { get; }
         public Zaldaro.ViewModels.ViewOptions.INavigationViewOption NavigationView { get; }
@@ -29,7 +29,7 @@ namespace Zaldaro.Application.RegistryViewer.ViewModel
         public void SubscribeToEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public void UnsubscribeFromEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public bool ViewIsEnabled { get; set; }
-        public string ViewName { get; set; }
+        public string ViewName { get; set; } = "Registry";
         public bool IsDefaultView { get; set; }
     }
 

@@ -9,7 +9,7 @@ namespace Zaldaro.ViewModels.Dashboard.CaseDashboardItems.CloudInsights
 
     public class CaseDashBoardExplorerViewModel : Zaldaro.ViewModels.Explorers.IExplorerViewModel
     {
-        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView { get; set; }
+        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView => NavigationView;
         public CaseDashBoardExplorerViewModel(Zaldaro.ViewModels.ViewOptions.INavigationViewOption navigationView, Zaldaro.ViewModels.ViewOptions.IViewDropdownViewModel viewDropdown, Zaldaro.ViewModels.ViewOptions.IViewOption view, Zaldaro.ViewModels.InteractionEventArgs.IInteractionEventBroker switchToDashboardBroker) { NavigationView = navigationView; ViewDropdown = viewDropdown; View = view; SwitchToDashboardBroker = switchToDashboardBroker; }
         public Zaldaro.ViewModels.ViewOptions.INavigationViewOption NavigationView { get; }
         public Zaldaro.ViewModels.ViewOptions.IViewDropdownViewModel ViewDropdown { get; }
@@ -22,7 +22,7 @@ namespace Zaldaro.ViewModels.Dashboard.CaseDashboardItems.CloudInsights
         public void SubscribeToEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public void UnsubscribeFromEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public bool ViewIsEnabled { get; set; }
-        public string ViewName { get; set; }
+        public string ViewName { get; set; } = "Dashboard";
         public bool IsDefaultView { get; set; }
     }
 
@@ -41,7 +41,7 @@ namespace Zaldaro.ViewModels.Dashboard.CaseDashboardItems.CloudInsights
 
     public class DashboardExplorerViewModel : Zaldaro.ViewModels.Explorers.IExplorerViewModel
     {
-        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView { get; set; }
+        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView => NavigationView;
         public DashboardExplorerViewModel(Zaldaro.ViewModels.ViewOptions.INavigationViewOption navigationView, Zaldaro.ViewModels.ViewOptions.IViewDropdownViewModel viewDropdown, Zaldaro.ViewModels.ViewOptions.IViewOption view, Zaldaro.ViewModels.InteractionEventArgs.IInteractionEventBroker switchToDashboardBroker) { NavigationView = navigationView; ViewDropdown = viewDropdown; View = view; SwitchToDashboardBroker = switchToDashboardBroker; }
         public Zaldaro.ViewModels.ViewOptions.INavigationViewOption NavigationView { get; }
         public Zaldaro.ViewModels.ViewOptions.IViewDropdownViewModel ViewDropdown { get; }
@@ -58,7 +58,7 @@ namespace Zaldaro.ViewModels.Dashboard.CaseDashboardItems.CloudInsights
         public void SubscribeToEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public void UnsubscribeFromEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public bool ViewIsEnabled { get; set; }
-        public string ViewName { get; set; }
+        public string ViewName { get; set; } = "Dashboard";
         public bool IsDefaultView { get; set; }
     }
 

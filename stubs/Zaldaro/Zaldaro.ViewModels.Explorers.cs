@@ -11,7 +11,7 @@ namespace Zaldaro.ViewModels.Explorers
 
     public class ArtifactExplorerViewModel : IExplorerViewModel, Zaldaro.Messaging.IMessageBusClient
     {
-        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView { get; }
+        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView { get; } = new Zaldaro.ViewModels.ViewOptions.ViewOption { ViewName = "Artifacts" };
         public void UnsubscribeFromEvents(IMessageBus messageBus) { }
         public void SubscribeToEvents(IMessageBus messageBus) { }
         public ArtifactExplorerViewModel(Zaldaro.ViewModels.HitItems.Artifact.IArtifactHitsExplorerViewModel artifactHitsExplorer, Zaldaro.ViewModels.HitItems.Artifact.IArtifactHitsExplorerViewModel chatThreadExplorer, Zaldaro.ViewModels.ViewOptions.IViewDropdownViewModel viewDropdown) { ArtifactHitsExplorer = artifactHitsExplorer; ChatThreadExplorer = chatThreadExplorer; ViewDropdown = viewDropdown; }
@@ -55,7 +55,7 @@ namespace Zaldaro.ViewModels.Explorers
     {
         public LogExplorerViewModel(Zaldaro.ViewModels.Factories.LogExplorerFactory factory) => Factory = factory;
         public Zaldaro.ViewModels.Factories.LogExplorerFactory Factory { get; }
-        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView { get; set; }
+        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView { get; set; } = new Zaldaro.ViewModels.ViewOptions.ViewOption { ViewName = "Log" };
     }
 
     /// <summary>The email explorer that EmailExplorerFactory.Create builds; it keeps the factory that holds its parts.</summary>
@@ -63,6 +63,6 @@ namespace Zaldaro.ViewModels.Explorers
     {
         public EmailExplorerViewModel(Zaldaro.ViewModels.TimelineExplorerMVVM.ExplorerItemModel.BaseClasses.EmailExplorerFactory factory) => Factory = factory;
         public Zaldaro.ViewModels.TimelineExplorerMVVM.ExplorerItemModel.BaseClasses.EmailExplorerFactory Factory { get; }
-        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView { get; set; }
+        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView { get; set; } = new Zaldaro.ViewModels.ViewOptions.ViewOption { ViewName = "Email" };
     }
 }

@@ -16,7 +16,7 @@ namespace Zaldaro.ViewModels.HitItems.FileSystem.FileTypes.FileTypeDetectors
 
     public class FileAndFolderExplorerViewModel : Zaldaro.ViewModels.Explorers.IExplorerViewModel
     {
-        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView { get; set; }
+        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView => NavigationViewOption;
         public FileAndFolderExplorerViewModel(Zaldaro.ViewModels.HitItems.FileSystem.FileTypes.FileTypeDetectors.IFileSystemHitItemsProvider fileSystemHitItemsProvider, Zaldaro.ViewModels.ViewOptions.INavigationViewOption navigationViewOption, System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.ViewOptions.DropdownOptions.IFileSystemViewOption> fileSystemViewOptions, Zaldaro.ViewModels.ViewOptions.IViewDropDownFactory viewDropDownFactory, Zaldaro.ViewModels.ViewOptions.DropdownOptions.DropdownViewModel dropdownViewModel, Zaldaro.ViewModels.FilterBar.IFilterBarViewModel filterBarViewModel, Zaldaro.ViewModels.Explorers.ISingleItemCardsProvider<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem> singleItemCardsProvider, Zaldaro.ViewModels.MultiItemCards.IMultiItemCardFactory<Zaldaro.Axiom.Model.Case.Api.Sources.ISource>[] multiItemCardFactory, Zaldaro.ViewModels.InteractionEventArgs.IInteractionEventBroker interactionEventBroker, Zaldaro.ViewModels.InteractionEventArgs.IInteractionEventBroker interactionEventBroker2, Zaldaro.Messaging.IEventHandlerRunner eventHandlerRunner, Zaldaro.Threading.Tasks.ICancellationTokenSourceFactory cancellationTokenSourceFactory, Zaldaro.ViewModels.InteractionEventArgs.IInteractionEventBroker interactionEventBroker3, Zaldaro.Messaging.IMessageBus messageBus) { FileSystemHitItemsProvider = fileSystemHitItemsProvider; NavigationViewOption = navigationViewOption; FileSystemViewOptions = fileSystemViewOptions; ViewDropDownFactory = viewDropDownFactory; DropdownViewModel = dropdownViewModel; FilterBarViewModel = filterBarViewModel; SingleItemCardsProvider = singleItemCardsProvider; MultiItemCardFactory = multiItemCardFactory; InteractionEventBroker = interactionEventBroker; InteractionEventBroker2 = interactionEventBroker2; EventHandlerRunner = eventHandlerRunner; CancellationTokenSourceFactory = cancellationTokenSourceFactory; InteractionEventBroker3 = interactionEventBroker3; MessageBus = messageBus; }
         public Zaldaro.ViewModels.HitItems.FileSystem.FileTypes.FileTypeDetectors.IFileSystemHitItemsProvider FileSystemHitItemsProvider { get; }
         public Zaldaro.ViewModels.ViewOptions.INavigationViewOption NavigationViewOption { get; }
@@ -46,7 +46,7 @@ namespace Zaldaro.ViewModels.HitItems.FileSystem.FileTypes.FileTypeDetectors
 
     public class FileSystemExplorerViewModel : Zaldaro.ViewModels.Explorers.IExplorerViewModel
     {
-        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView { get; set; }
+        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView => FileAndFolderExplorer.LeftNavView;
         public FileSystemExplorerViewModel(Zaldaro.ViewModels.Explorers.IExplorerViewModel fileAndFolderExplorer) { FileAndFolderExplorer = fileAndFolderExplorer; }
         public Zaldaro.ViewModels.Explorers.IExplorerViewModel FileAndFolderExplorer { get; }
     }
@@ -84,7 +84,7 @@ namespace Zaldaro.ViewModels.HitItems.FileSystem.FileTypes.FileTypeDetectors
         public void SubscribeToEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public void UnsubscribeFromEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public bool ViewIsEnabled { get; set; }
-        public string ViewName { get; set; }
+        public string ViewName { get; set; } = "File System";
         public bool IsDefaultView { get; set; }
     }
 

@@ -40,7 +40,7 @@ namespace Zaldaro.ViewModels.HitItems.Timeline
 
     public class SuperTimelineExplorerViewModel : Zaldaro.ViewModels.Explorers.IExplorerViewModel, Zaldaro.Messaging.IMessageBusClient
     {
-        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView { get; set; }
+        public Zaldaro.ViewModels.ViewOptions.IViewOption LeftNavView => NavigationViewOption;
         public void SubscribeToEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public void UnsubscribeFromEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public SuperTimelineExplorerViewModel(Zaldaro.Messaging.IMessageBus messageBus, Zaldaro.Manager.ICaseQuerier caseQuerier, Zaldaro.Messaging.IEventHandlerRunner eventHandlerRunner, Zaldaro.ViewModels.HitItems.Timeline.ITimelineItemsProvider timelineItemsProvider, Zaldaro.ViewModels.ViewOptions.INavigationViewOption navigationViewOption, System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.ViewOptions.IViewOption> viewOptions, Zaldaro.ViewModels.ViewOptions.IViewDropDownFactory viewDropDownFactory, Zaldaro.ViewModels.FilterBar.IFilterBarViewModel filterBarViewModel, Zaldaro.ViewModels.InteractionEventArgs.IInteractionEventBroker interactionEventBroker, Zaldaro.Threading.Tasks.ICancellationTokenSourceFactory cancellationTokenSourceFactory, Zaldaro.ViewModels.HitItems.Timeline.ITimelineItemCardsProvider timelineItemCardsProvider, Zaldaro.ViewModels.InteractionEventArgs.IInteractionEventBroker interactionEventBroker2, Zaldaro.Axiom.Model.Case.Api.Timeline.ITimelineBuilder timelineBuilder, Zaldaro.ViewModels.InteractionEventArgs.IInteractionEventBroker interactionEventBroker3, Zaldaro.ViewModels.InteractionEventArgs.IInteractionEventBroker interactionEventBroker4, Zaldaro.Controls.ViewModels.Dialogs.IDialogService dialogService, Zaldaro.Controls.ViewModels.Dialogs.ISelectDateTimeRangeDialog selectDateTimeRangeDialog, Zaldaro.ApplicationSettings.IApplicationSettings applicationSettings, Zaldaro.ViewModels.Cards.Factories.ICardStateFactory cardStateFactory, Zaldaro.ViewModels.IDispatchHelper dispatchHelper) { MessageBus = messageBus; CaseQuerier = caseQuerier; EventHandlerRunner = eventHandlerRunner; TimelineItemsProvider = timelineItemsProvider; NavigationViewOption = navigationViewOption; ViewOptions = viewOptions; ViewDropDownFactory = viewDropDownFactory; FilterBarViewModel = filterBarViewModel; InteractionEventBroker = interactionEventBroker; CancellationTokenSourceFactory = cancellationTokenSourceFactory; TimelineItemCardsProvider = timelineItemCardsProvider; InteractionEventBroker2 = interactionEventBroker2; TimelineBuilder = timelineBuilder; InteractionEventBroker3 = interactionEventBroker3; InteractionEventBroker4 = interactionEventBroker4; DialogService = dialogService; SelectDateTimeRangeDialog = selectDateTimeRangeDialog; ApplicationSettings = applicationSettings; CardStateFactory = cardStateFactory; DispatchHelper = dispatchHelper; }
@@ -74,7 +74,7 @@ namespace Zaldaro.ViewModels.HitItems.Timeline
     {
         public SuperTimelineNavigationViewModel(Zaldaro.Messaging.IMessageBus messageBus, Zaldaro.Messaging.IEventHandlerRunner eventHandlerRunner, Zaldaro.Analysis.Data.Timeline.ITimelineContextUpdater timelineContextUpdater) { }
         public bool ViewIsEnabled { get; set; }
-        public string ViewName { get; set; }
+        public string ViewName { get; set; } = "Timeline";
         public bool IsDefaultView { get; set; }
     }
 

@@ -106,6 +106,7 @@ namespace Zaldaro.IEF.Examine.Tests
 
                         var open = (MenuItemViewModel)file.Children[0];
                         Assert.Equal("Ctrl+O", open.InputGestureText);
+                        Assert.Equal(16, open.Icon.Width); // Folder_small, read from Properties/Resources.resx
                         Assert.Same(app.Resolve<IOpenCaseViewModel>().BrowseCaseCommand, open.Command);
                         Assert.Same(app.ResolveKeyed<ICommand>(CommandModule.RefreshCaseCommandKey), file.Children[3].Command);
 

@@ -135,13 +135,13 @@ namespace Zaldaro.IEF.Examine.Tests
         }
 
         [Fact]
-        public void DocumentationModuleGivesQuickTipsThatHaveNothingToShow()
+        public void DocumentationModuleGivesTheQuickTipsFactoryAndTheRegistryHelper()
         {
             using (var early = new EarlyScope())
             using (var app = BuildApp(early, new DocumentationModule()))
             {
-                Assert.Null(app.Resolve<Zaldaro.ViewModels.QuickTips.IQuickTipsDialogViewModelFactory>().Create());
-                Assert.NotNull(app.Resolve<Zaldaro.Utilities.Helpers.IRegistryHelper>());
+                Assert.IsType<Zaldaro.ViewModels.QuickTips.QuickTipsDialogViewModelFactory>(app.Resolve<Zaldaro.ViewModels.QuickTips.IQuickTipsDialogViewModelFactory>());
+                Assert.IsType<Zaldaro.Utilities.Helpers.RegistryHelper>(app.Resolve<Zaldaro.Utilities.Helpers.IRegistryHelper>());
             }
         }
 

@@ -25,7 +25,7 @@ using Zaldaro.ViewModels.ViewOptions;
 namespace Zaldaro.IEF.Examine.Tests
 {
     /// <summary>
-    /// Start-up steps. SoftwareRendering, Theme merging, KeyBinding, Vlc and WebBrowser steps need WPF or native
+    /// Start-up steps. SoftwareRendering, Theme merging, KeyBinding and Vlc steps need WPF or native
     /// libraries and are read, not run; UtilityBootstrapper ends the process unless its token matches and is never run.
     /// </summary>
     /// <summary>The program's settings, kept in a temporary folder that the test deletes.</summary>

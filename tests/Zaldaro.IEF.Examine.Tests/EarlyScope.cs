@@ -19,7 +19,7 @@ namespace Zaldaro.IEF.Examine.Tests
     /// <summary>
     /// The early container as AppLoader builds it, in its order, with fakes for the WPF-only dialog service and
     /// shutdown wrapper. The trusted storage folder (settings) is a temporary folder of this scope, or the one given.
-    /// EarlyLoggerModule names App, which is not in the build yet: a trace logger stands in for its ILogger.
+    /// EarlyLoggerModule's ILogger names App, which cannot load under Mono: a trace logger stands in for it.
     /// EarlyLicensingModule is given no WPF application: the fake dialog service replaces the one that needs it.
     /// </summary>
     internal sealed class EarlyScope : IDisposable
@@ -44,10 +44,11 @@ namespace Zaldaro.IEF.Examine.Tests
             builder.RegisterModule<CaseTypeModule>();
             builder.RegisterModule<EarlyFeatureModule>();
             builder.RegisterModule<EarlyTelemetryModule>();
-            builder.RegisterInstance(new TraceLoggerFactory().CreateLoggerForType(typeof(EarlyScope))).As<ILogger>();
+            builder.RegisterModule<EarlyLoggerModule>();
             builder.RegisterModule(new EarlyLicensingModule(null));
             builder.RegisterModule<EarlyApplicationBootstrapperModule>();
 
+            builder.RegisterInstance(new TraceLoggerFactory().CreateLoggerForType(typeof(EarlyScope))).As<ILogger>();
             builder.RegisterInstance<IDialogService>(Dialogs);
             builder.RegisterInstance<IShutdownWrapper>(new CountingShutdown(this));
             builder.RegisterInstance<IEnvironment>(new DataFolderEnvironment(DataFolder));

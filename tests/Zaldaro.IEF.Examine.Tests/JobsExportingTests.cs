@@ -165,6 +165,9 @@ namespace Zaldaro.IEF.Examine.Tests
                 var ocr = ((OcrExtractTextHelper)container.Resolve<IOcrExtractTextHelper>()).Feature;
                 Assert.Same(ocr, container.ResolveKeyed<Zaldaro.Licensing.Interfaces.IFeature>(FeaturesModule.ZaldaroOCRFeature));
                 Assert.False(ocr.IsLicensed);
+                // JobsModule's OCR controller asks for the other key and finds the same feature.
+                var controller = container.ComponentRegistry.Registrations.Single(r => r.Activator.LimitType == typeof(OcrFeatureController));
+                Assert.Same(ocr, ((OcrFeatureController)container.ResolveComponent(controller, Enumerable.Empty<Autofac.Core.Parameter>())).Feature);
 
                 var findSimilar = (FindSimilarContainer)container.Resolve<IFindSimilarContainer>();
                 var build = Assert.IsType<BuildFindSimilarCommand>(findSimilar.BuildFindSimilarCommand);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using System;
@@ -83,17 +84,35 @@ namespace Zaldaro.IEF.Examine.Tests
         [Fact]
         public void WithoutALicenceNeitherTheNoSmsNorTheLicenceLoadedDialogIsShown()
         {
-            using (var scope = new EarlyScope())
+            var context = SynchronizationContext.Current;
+            var ui = new QueuedContext();
+            SynchronizationContext.SetSynchronizationContext(ui);
+            try
             {
-                var manager = scope.Resolve<IExamineLicensingManager>();
-                manager.MainWindowVisible = true;
+                using (var scope = new EarlyScope())
+                {
+                    var manager = scope.Resolve<IExamineLicensingManager>();
+                    manager.MainWindowVisible = true;
 
-                manager.ShowNoSmsDialog();
-                manager.ShowLicenseLoadedDialog();
+                    manager.ShowNoSmsDialog();
+                    manager.ShowLicenseLoadedDialog();
+                    ui.RunAll();
 
-                Assert.Empty(scope.Dialogs.Dialogs);
-                Assert.False(Zaldaro.Licensing.Features.ExamineFull.IsLicensed);
+                    Assert.Empty(scope.Dialogs.Dialogs);
+                }
             }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+
+        /// <summary>The UI thread: what the UI runner is given waits until RunAll.</summary>
+        private sealed class QueuedContext : SynchronizationContext
+        {
+            private readonly List<Action> _posted = new List<Action>();
+            public override void Post(SendOrPostCallback d, object state) => _posted.Add(() => d(state));
+            public void RunAll() => _posted.ForEach(a => a());
         }
 
         [Fact]

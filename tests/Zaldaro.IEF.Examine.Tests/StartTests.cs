@@ -37,6 +37,12 @@ namespace Zaldaro.IEF.Examine.Tests
                 Assert.NotNull(app.Resolve<IApplicationSettings>());
                 Assert.NotNull(app.Resolve<IOfflineUpdateChecker>());
                 Assert.NotNull(app.Resolve<IMessageBus>());
+                // What CustomApplicationCommandsHelper takes for the translation commands (its bindings need WPF).
+                Assert.NotNull(app.Resolve<Zaldaro.Analysis.DataProviders.Translation.ITextTranslationProvider>());
+                Assert.NotNull(app.Resolve<Zaldaro.ViewModels.Enrichment.Translation.ITranslateTextViewModelFactory>());
+                Assert.NotNull(app.Resolve<Zaldaro.ViewModels.Enrichment.Translation.ITranslateOptionsViewModelFactory>());
+                Assert.NotNull(app.Resolve<Zaldaro.Threading.Tasks.ICancellationTokenSourceFactory>());
+                Assert.NotNull(app.Resolve<IEventHandlerRunner>());
                 Assert.NotNull(app.Resolve<ICultureManager>().UserSystemCulture);
                 // The version the project file sets, which the application-start event compares.
                 Assert.Equal("3.0.9843.0", app.Resolve<IExamineAssemblyInformationProvider>().Version);

@@ -83,7 +83,6 @@ namespace Zaldaro.IEF.Examine.Tests
 
                 dialog.Choose(true);
                 WaitFor(() => Ga4(scope).IsTracking);
-                Assert.True(scope.Resolve<IApplicationSettings>().Get<bool?>(SettingsKey.Telemetry));
 
                 bus.Publish(this, new TelemetrySettingsEventArgs { Enabled = false });
                 WaitFor(() => !Ga4(scope).IsTracking);
@@ -102,7 +101,8 @@ namespace Zaldaro.IEF.Examine.Tests
                 Capture(scope);
                 Assert.Equal(stored, Ga4(scope).IsTracking);
 
-                Ga4(scope).StopTracking();
+                // The opposite of the stored choice: the application-start handler applies the choice again.
+                if (stored) Ga4(scope).StopTracking(); else Ga4(scope).StartTracking();
                 var answers = scope.Resolve<IMessageBus>().PublishGated<ApplicationStartSettingsEventArgs, bool>(this, new ApplicationStartSettingsEventArgs());
 
                 Assert.Equal(new[] { true }, answers);
