@@ -13,13 +13,7 @@ namespace Zaldaro.IEF.Examine.Telemetry
 	using Zaldaro.Data.Notes;
 	using Zaldaro.Data.Notes.Requests;
 	using Zaldaro.FullTextSearch;
-	// Namespaces Zaldaro.IEF.Examine.Data, .Model and .ViewModels would hide Zaldaro.Data, Zaldaro.Model
-	// and Zaldaro.ViewModels from the program's partly qualified names, and nothing here uses them:
-	// using Zaldaro.IEF.Examine.Data.Manager;
-	// using Zaldaro.IEF.Examine.Data.Shared;
-	// using Zaldaro.IEF.Examine.Model;
 	using Zaldaro.IEF.Examine.Telemetry.MachineStats;
-	// using Zaldaro.IEF.Examine.ViewModels.InteractionEventArgs.Telemetry;
 	using Zaldaro.Jobs.PostProcessing.Keywords;
 	using Zaldaro.Logging;
 	using Zaldaro.Messaging;

@@ -17,7 +17,7 @@ namespace Zaldaro.IEF.Examine.Tests
     public class CommandLineTests : IDisposable
     {
         private readonly string _root = Path.Combine(Path.GetTempPath(), "examine-cli-" + Guid.NewGuid().ToString("N"));
-        private readonly RecordingDialogs _dialogs = new RecordingDialogs();
+        private readonly FakeDialogService _dialogs = new FakeDialogService();
         private int _shutdowns;
 
         public CommandLineTests() => Directory.CreateDirectory(_root);
@@ -133,10 +133,6 @@ namespace Zaldaro.IEF.Examine.Tests
                 Assert.Equal(string.Format(title, ExamineStrings.Global_Title_ProductName), shown.Title);
                 Assert.Equal(1, _shutdowns);
             }
-        }
-
-        private class RecordingDialogs : FakeDialogService
-        {
         }
 
         private class CountingShutdown : IShutdownWrapper
