@@ -30,8 +30,22 @@ namespace Zaldaro.Axiom.Common.Updates.ViewModel
     {
     }
 
+    /// <summary>There is no update server here: the check always finds the product up to date.</summary>
     public class CheckForAxiomUpdatesViewModel : ICheckForAxiomUpdatesViewModel
     {
-        public void ShowDialog(System.Action onClosed) { }
+        private readonly System.Action<string> _upToDate;
+        private readonly string _productName;
+
+        public CheckForAxiomUpdatesViewModel(System.Action<string> upToDate, string productName)
+        {
+            _upToDate = upToDate;
+            _productName = productName;
+        }
+
+        public void ShowDialog(System.Action onClosed)
+        {
+            _upToDate(_productName);
+            onClosed();
+        }
     }
 }

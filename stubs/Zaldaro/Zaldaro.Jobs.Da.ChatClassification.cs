@@ -2,5 +2,5 @@
 namespace Zaldaro.Jobs.Da.ChatClassification
 {
     public class ClassificationJobSerializer : Zaldaro.Jobs.Da.IJobSerializer { }
-    public class ChatClassificationJobFactory : Zaldaro.Jobs.IJobFactory { public object JobTypeKey => null; }
+    public class ChatClassificationJobFactory : Zaldaro.Jobs.IJobFactory { public object JobTypeKey { get; } = new global::Zaldaro.Model.JobKeys.ChatClassificationJobKey(); }
 }

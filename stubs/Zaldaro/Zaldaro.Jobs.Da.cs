@@ -14,5 +14,5 @@ namespace Zaldaro.Jobs.Da
 namespace Zaldaro.Jobs.Da
 {
     public interface IJobSerializer { }
-    public class CPSAnalysisJobFactory : Zaldaro.Jobs.IJobFactory { public object JobTypeKey => null; }
+    public class CPSAnalysisJobFactory : Zaldaro.Jobs.IJobFactory { public object JobTypeKey { get; } = new global::Zaldaro.Model.JobKeys.CPSAnalysisJobKey(); }
 }

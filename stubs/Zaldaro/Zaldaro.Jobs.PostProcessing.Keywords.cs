@@ -23,7 +23,7 @@ namespace Zaldaro.Jobs.PostProcessing.Keywords
 }
 namespace Zaldaro.Jobs.PostProcessing.Keywords
 {
-    public class PostProcessingKeywordsJobFactory : Zaldaro.Jobs.IJobFactory { public object JobTypeKey => null; }
+    public class PostProcessingKeywordsJobFactory : Zaldaro.Jobs.IJobFactory { public object JobTypeKey { get; } = new global::Zaldaro.Model.JobKeys.PostProcessingKeywordsJobKey(); }
 
     public interface IMessagePublisher
     {

@@ -43,9 +43,9 @@ namespace Zaldaro.Jobs
 }
 namespace Zaldaro.Jobs
 {
-    public class ChatThreadJobFactory : IJobFactory { public object JobTypeKey => null; }
-    public class RelationshipJobFactory : IJobFactory { public object JobTypeKey => null; }
-    public class RemoveEvidenceJobFactory : IJobFactory { public object JobTypeKey => null; }
-    public class IndexingJobFactory : IJobFactory { public object JobTypeKey => null; }
+    public class ChatThreadJobFactory : IJobFactory { public object JobTypeKey { get; } = new global::Zaldaro.Model.JobKeys.ChatThreadJobKey(); }
+    public class RelationshipJobFactory : IJobFactory { public object JobTypeKey { get; } = new global::Zaldaro.Model.JobKeys.RelationshipJobKey(); }
+    public class RemoveEvidenceJobFactory : IJobFactory { public object JobTypeKey { get; } = new global::Zaldaro.Model.JobKeys.RemoveEvidenceJobKey(); }
+    public class IndexingJobFactory : IJobFactory { public object JobTypeKey { get; } = new global::Zaldaro.Model.JobKeys.IndexingJobKey(); }
     public class BeginJobEventArgs : System.EventArgs { }
 }

@@ -126,8 +126,33 @@ namespace Zaldaro.Manager
     public class CaseQuerier : ICaseQuerier
     {
         public Zaldaro.Analysis.DataProviders.Cases.ICaseContext CaseContext { get; set; }
-        public System.Threading.Tasks.Task<global::Zaldaro.Manager.IContextResult<T>> TryQuery<T>(System.Func<global::Zaldaro.Manager.ICaseManager, Zaldaro.Threading.Tasks.ICancellationToken, T> query) => default(System.Threading.Tasks.Task<global::Zaldaro.Manager.IContextResult<T>>);
         public CaseQuerier(IContextResultFactory contextResultFactory) { }
         public ICaseQuerierTryMethodExceptionReporter TryMethodExceptionReporter { get; set; }
+
+        /// <summary>
+        /// Always a finished task. There is no case manager here to open a case with, so while no case context is set
+        /// the query is not run; that, or a query that throws, gives a result that is not Completed, and the exception
+        /// goes to the reporter.
+        /// </summary>
+        public System.Threading.Tasks.Task<global::Zaldaro.Manager.IContextResult<T>> TryQuery<T>(System.Func<global::Zaldaro.Manager.ICaseManager, Zaldaro.Threading.Tasks.ICancellationToken, T> query)
+        {
+            try
+            {
+                if (CaseContext == null)
+                    throw new System.InvalidOperationException("No case is open.");
+                throw new System.NotSupportedException("There is no case manager here to run the query on.");
+            }
+            catch (System.Exception e)
+            {
+                TryMethodExceptionReporter?.ReportException(e);
+                return System.Threading.Tasks.Task.FromResult<global::Zaldaro.Manager.IContextResult<T>>(new ContextResult<T>());
+            }
+        }
+
+        private sealed class ContextResult<T> : global::Zaldaro.Manager.IContextResult<T>
+        {
+            public bool Completed => false;
+            public T Value => default(T);
+        }
     }
 }

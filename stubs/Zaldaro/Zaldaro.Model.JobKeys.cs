@@ -1,9 +1,9 @@
-// Stand-in for the job keys of the case model: only the key the program compares with.
+// Stand-in for the job keys of the case model: the key of each job factory, and the one the program compares with.
 namespace Zaldaro.Model.JobKeys
 {
     public class FeatureVectorExtractionJobKey : IJobTypeKey
     {
-        public static readonly object KEY = new object();
+        public static readonly object KEY = new FeatureVectorExtractionJobKey();
     }
 }
 namespace Zaldaro.Model.JobKeys
@@ -18,6 +18,12 @@ namespace Zaldaro.Model.JobKeys
     public class SchemaUpgradeJobKey : IJobTypeKey { }
     public class TimelineJobKey : IJobTypeKey { }
     public class OcrJobKey : IJobTypeKey { }
+    public class ChatClassificationJobKey : IJobTypeKey { }
+    public class ChatThreadJobKey : IJobTypeKey { }
+    public class PictureClassificationJobKey : IJobTypeKey { }
+    public class PostProcessingKeywordsJobKey : IJobTypeKey { }
+    public class UploadToOsloJobKey : IJobTypeKey { }
+    public class UploadToReviewJobKey : IJobTypeKey { }
 }
 namespace Zaldaro.Model.JobKeys
 {

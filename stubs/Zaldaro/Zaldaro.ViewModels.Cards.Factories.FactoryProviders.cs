@@ -14,9 +14,11 @@ namespace Zaldaro.ViewModels.Cards.Factories.FactoryProviders
 
     public class ArtifactCardFactoryProvider : Zaldaro.ViewModels.Cards.Factories.FactoryProviders.IArtifactCardFactoryProvider
     {
-        public System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>> GetAllExceptPreviewCardFactory() => default(System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>>);
-        public System.Collections.Generic.IReadOnlyList<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>> GetFactories() => default(System.Collections.Generic.IReadOnlyList<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>>);
-        public System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.Cards.Factories.IPreviewPopupFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>> GetPreviewPopupFactories() => default(System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.Cards.Factories.IPreviewPopupFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>>);
+        private readonly System.Collections.Generic.List<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>> _factories;
+        public ArtifactCardFactoryProvider(System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>> factories) => _factories = System.Linq.Enumerable.ToList(factories);
+        public System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>> GetAllExceptPreviewCardFactory() => System.Linq.Enumerable.Where(_factories, f => !(f is Zaldaro.ViewModels.Cards.Factories.PreviewCardFactory));
+        public System.Collections.Generic.IReadOnlyList<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>> GetFactories() => _factories;
+        public System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.Cards.Factories.IPreviewPopupFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>> GetPreviewPopupFactories() => System.Linq.Enumerable.OfType<Zaldaro.ViewModels.Cards.Factories.IPreviewPopupFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>>(_factories);
     }
 
     public class ArtifactDetailCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.Artifact.IVirtualArtifactHitItem>
@@ -37,7 +39,9 @@ namespace Zaldaro.ViewModels.Cards.Factories.FactoryProviders
 
     public class FileSystemCardFactoryProvider : Zaldaro.ViewModels.Cards.Factories.FactoryProviders.IFileSystemCardFactoryProvider
     {
-        public System.Collections.Generic.IReadOnlyList<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>> GetFactories() => default(System.Collections.Generic.IReadOnlyList<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>>);
+        private readonly System.Collections.Generic.List<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>> _factories;
+        public FileSystemCardFactoryProvider(System.Collections.Generic.IEnumerable<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>> factories) => _factories = System.Linq.Enumerable.ToList(factories);
+        public System.Collections.Generic.IReadOnlyList<Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>> GetFactories() => _factories;
     }
 
     public class FileSystemDetailCardFactory : Zaldaro.ViewModels.Cards.Factories.ICardFactory<Zaldaro.ViewModels.HitItems.FileSystem.IFileSystemHitItem>
@@ -111,6 +115,8 @@ namespace Zaldaro.ViewModels.Cards.Factories.FactoryProviders
 
     public class SingleItemCardsProvider<T> : Zaldaro.ViewModels.Explorers.ISingleItemCardsProvider<T>, Zaldaro.Messaging.IMessageBusClient
     {
+        public SingleItemCardsProvider(System.Collections.Generic.IReadOnlyList<Zaldaro.ViewModels.Cards.Factories.ICardFactory<T>> cardFactories) => CardFactories = cardFactories;
+        public System.Collections.Generic.IReadOnlyList<Zaldaro.ViewModels.Cards.Factories.ICardFactory<T>> CardFactories { get; }
         public void Dispose() { }
         public void SubscribeToEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public void UnsubscribeFromEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
@@ -126,6 +132,8 @@ namespace Zaldaro.ViewModels.Cards.Factories.FactoryProviders
 
     public class VirtualSingleItemCardsProvider<T> : Zaldaro.ViewModels.Explorers.ISingleItemCardsProvider<T>, Zaldaro.Messaging.IMessageBusClient
     {
+        public VirtualSingleItemCardsProvider(System.Collections.Generic.IReadOnlyList<Zaldaro.ViewModels.Cards.Factories.ICardFactory<T>> cardFactories) => CardFactories = cardFactories;
+        public System.Collections.Generic.IReadOnlyList<Zaldaro.ViewModels.Cards.Factories.ICardFactory<T>> CardFactories { get; }
         public void Dispose() { }
         public void SubscribeToEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public void UnsubscribeFromEvents(Zaldaro.Messaging.IMessageBus messageBus) { }

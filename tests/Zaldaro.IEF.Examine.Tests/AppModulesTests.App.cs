@@ -12,6 +12,7 @@ using Zaldaro.Features;
 using Zaldaro.Features.RuntimeFeatures;
 using Zaldaro.IEF.Examine.Modules;
 using Zaldaro.IEF.Examine.Modules.Contract;
+using Zaldaro.IEF.Examine.Modules.ViewRelatedModules;
 using Zaldaro.ViewModels.Help;
 using Zaldaro.ViewModels.KeyBindings;
 
@@ -35,7 +36,7 @@ namespace Zaldaro.IEF.Examine.Tests
                 new SettingsModule(emailExplorer), new HelpModule(), new LicensingModule(early.Container),
                 new PortableCaseModule(early.Container), new DocumentationModule(), new UpdaterModule(),
                 new FeaturesModule(early.Container), new OpenCasesModule(), new EventBrokerModule(),
-                new KeyBindingsModule());
+                new KeyBindingsModule(), new DialogModule(early.Container));
 
         /// <summary>
         /// TagsCommentsAndProfilesModule and EmailExplorerModule register types that name WPF (Mono has none): the
@@ -183,7 +184,7 @@ namespace Zaldaro.IEF.Examine.Tests
         }
 
         [Fact]
-        public void HelpMenuEndsWithTheLicensingItemsAndQuickTipsShowNothingToShow()
+        public void HelpMenuEndsWithTheLicensingItemsQuickTipsShowNothingToShowAndTheProductIsUpToDate()
         {
             using (var early = new EarlyScope())
             using (var app = BuildMenus(early))
@@ -201,6 +202,11 @@ namespace Zaldaro.IEF.Examine.Tests
 
                 help.Children[1].Command.Execute(null);
                 Assert.Empty(early.Dialogs.Dialogs);
+
+                // No update server here: Check for updates finds the product up to date and says so.
+                help.Children[4].Command.Execute(null);
+                TelemetryTests.WaitFor(() => early.Dialogs.Shown.Count == 1);
+                Assert.Equal(string.Format(Zaldaro.Localization.ZaldaroStrings.UpdateDialog_UpToDate, ProductInfoProvider.ProductName), early.Dialogs.Shown[0].Content);
             }
         }
 

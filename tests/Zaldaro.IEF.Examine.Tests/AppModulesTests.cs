@@ -36,6 +36,8 @@ namespace Zaldaro.IEF.Examine.Tests
 
             builder.Register(_ => early.Resolve<IEnvironment>()).As<IEnvironment>().SingleInstance();
             builder.Register(_ => early.Resolve<IFileManager>()).As<IFileManager>().SingleInstance();
+            // LoggingModule's logger names App (WPF): the early scope's trace logger stands in for it.
+            builder.Register(_ => early.Resolve<Zaldaro.Logging.ILogger>()).As<Zaldaro.Logging.ILogger>().SingleInstance();
             return builder.Build();
         }
 

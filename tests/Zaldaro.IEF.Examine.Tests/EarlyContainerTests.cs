@@ -86,7 +86,7 @@ namespace Zaldaro.IEF.Examine.Tests
         }
 
         /// <summary>A case folder whose database has a schema this program opens.</summary>
-        private static string MakeCase()
+        internal static string MakeCase()
         {
             var dir = Path.Combine(Path.GetTempPath(), "examine-case-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);

@@ -14,6 +14,8 @@ using Zaldaro.IEF.Examine.Modules.ViewRelatedModules;
 using Zaldaro.Model.Case.CaseTypes;
 using Zaldaro.PostProcessing.Keywords;
 using Zaldaro.ViewModels.Cards.ChatThreading;
+using Zaldaro.ViewModels.Cards.Factories;
+using Zaldaro.ViewModels.Cards.Factories.FactoryProviders;
 using Zaldaro.ViewModels.Dashboard.CaseDashboardItems.CloudInsights;
 using Zaldaro.ViewModels.Explorers;
 using Zaldaro.ViewModels.FilterBar;
@@ -101,6 +103,8 @@ namespace Zaldaro.IEF.Examine.Tests
                 var filterBar = Assert.IsType<FilterBarViewModel>(inner.FilterBarViewModel);
                 Assert.Equal(Types(app.ResolveKeyed<IEnumerable<IFilterViewModel>>(Explorer.FileSystem)), Types(filterBar.Filters));
                 Assert.Same(app.ResolveKeyed<ISingleItemCardsProvider<IFileSystemHitItem>>(Explorer.FileSystem), inner.SingleItemCardsProvider);
+                Assert.Equal(Types(app.ResolveKeyed<IEnumerable<ICardFactory<IFileSystemHitItem>>>(Explorer.FileSystem)),
+                    Types(((VirtualSingleItemCardsProvider<IFileSystemHitItem>)inner.SingleItemCardsProvider).CardFactories));
                 Assert.IsAssignableFrom<ITagCardFactory>(Assert.Single(inner.MultiItemCardFactory));
             }
         }
@@ -192,7 +196,13 @@ namespace Zaldaro.IEF.Examine.Tests
                 var email = explorers.Keys.OfType<EmailExplorerViewModel>().SingleOrDefault();
                 Assert.Equal(expected, email != null);
                 if (expected)
+                {
                     Assert.IsType<EmailInteractionEventBroker>(explorers[email]);
+                    // Email items show every artifact card but the preview.
+                    var artifactCards = ((VirtualSingleItemCardsProvider<IVirtualArtifactHitItem>)app.ResolveKeyed<ISingleItemCardsProvider<IVirtualArtifactHitItem>>(Explorer.Artifact)).CardFactories;
+                    Assert.Contains(artifactCards, f => f is PreviewCardFactory);
+                    Assert.Equal(artifactCards.Where(f => !(f is PreviewCardFactory)), ((SingleItemCardsProvider<IVirtualArtifactHitItem>)email.Factory.SingleItemCardsProvider).CardFactories);
+                }
             }
         }
 
@@ -274,6 +284,8 @@ namespace Zaldaro.IEF.Examine.Tests
             }
 
             public List<Type> LeftOut { get; } = new List<Type>();
+
+            public EarlyScope Early => _early;
 
             public T Resolve<T>() => _container.Resolve<T>();
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Windows.Input;
@@ -69,7 +68,7 @@ namespace Zaldaro.IEF.Examine.Tests
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
-        public void JobsManagerResolvesWithItsFactoriesAndTheMediaJobOnlyWithLawEnforcement(bool lawEnforcement)
+        public void JobsManagerResolvesWithItsFactoriesEachUnderItsOwnKeyAndTheMediaJobOnlyWithLawEnforcement(bool lawEnforcement)
         {
             using (var container = Build(new JobsModule(lawEnforcement, false)))
             {
@@ -80,6 +79,17 @@ namespace Zaldaro.IEF.Examine.Tests
                 // Keyed and As<IJobFactory> on one singleton: the keyed lookup is the listed instance.
                 Assert.Same(factories.OfType<IndexingJobFactory>().Single(), container.ResolveKeyed<IJobFactory>(JobTypeKeys.IndexingJobKey));
                 Assert.Same(factories.OfType<HitGeoCoordinateJobFactory>().Single(), container.ResolveKeyed<IJobFactory>(JobTypeKeys.HitGeoCoordinateJobKey));
+
+                // JobsBootstrapper registers each factory under its own key: one key type a factory, and every job key that
+                // JobsModule registers is the key of a factory.
+                var manager = new RecordingJobsManager();
+                new JobsBootstrapper(container.Resolve<IJobProgressReporterFactory>(), container.Resolve<Zaldaro.Analysis.DataProviders.PostProcessing.ICustomJobReporterProvider>(), manager, factories).Bootstrap();
+                Assert.Equal(factories, manager.Registered.Select(r => r.Item2));
+                var keyTypes = manager.Registered.Select(r => r.Item1.GetType()).ToList();
+                Assert.Equal(factories.Count, keyTypes.Distinct().Count());
+                Assert.IsType<IndexingJobKey>(manager.Registered.Single(r => r.Item2 is IndexingJobFactory).Item1);
+                foreach (var key in Enum.GetValues(typeof(JobTypeKeys)).Cast<JobTypeKeys>().Where(k => container.IsRegisteredWithKey<IJobTypeKey>(k) && (lawEnforcement || k != JobTypeKeys.MediaExplorerJobKey)))
+                    Assert.Contains(container.ResolveKeyed<IJobTypeKey>(key).GetType(), keyTypes);
                 // The media results helper joins only with law enforcement; a single resolve gets the artifacts one.
                 Assert.Equal(lawEnforcement ? 2 : 1, container.Resolve<IEnumerable<IAnalyticsShowResultsHelper>>().Count());
                 Assert.IsType<AnalyticsShowArtifactsResults>(container.Resolve<IAnalyticsShowResultsHelper>());
@@ -239,7 +249,7 @@ namespace Zaldaro.IEF.Examine.Tests
         [InlineData(true, true, false)]
         public void CopilotIsRegisteredOnlyWithGooseOnAndNoPortableCaseAndItsTabsGetTheKeyedServices(bool goose, bool portable, bool registered)
         {
-            var caseFolder = portable ? MakeCase() : null;
+            var caseFolder = portable ? EarlyContainerTests.MakeCase() : null;
             try
             {
                 using (var early = portable ? new EarlyScope(new[] { caseFolder, "--portable-case" }) : new EarlyScope())
@@ -271,18 +281,10 @@ namespace Zaldaro.IEF.Examine.Tests
             }
         }
 
-        /// <summary>A case folder whose Case.mfdb has the schema version the program opens.</summary>
-        private static string MakeCase()
+        private sealed class RecordingJobsManager : IJobsManager
         {
-            var folder = Path.Combine(Path.GetTempPath(), "examine-goose-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, SchemaValidator.CaseFileName)))
-            {
-                connection.Open();
-                using (var command = new SQLiteCommand("CREATE TABLE t(x); PRAGMA user_version = " + SchemaValidator.CurrentSchemaVersion, connection))
-                    command.ExecuteNonQuery();
-            }
-            return folder;
+            public List<Tuple<object, IJobFactory>> Registered { get; } = new List<Tuple<object, IJobFactory>>();
+            public void Register(object jobTypeKey, IJobFactory jobFactory) => Registered.Add(Tuple.Create(jobTypeKey, jobFactory));
         }
 
         /// <summary>The profile and comment registrations, which the module keeps reusable for a derived module.</summary>

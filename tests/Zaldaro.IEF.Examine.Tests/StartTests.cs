@@ -1,3 +1,4 @@
+using System.IO;
 using System.Threading.Tasks;
 using Autofac;
 using Xunit;
@@ -31,7 +32,18 @@ namespace Zaldaro.IEF.Examine.Tests
                 var loader = app.Resolve<IDynamicArtifactLoader>();
                 await loader.ReloadArtifacts(null, null, false);
                 loader.NotifyListeners();
-                Assert.NotNull(app.Resolve<IOpenCaseViewModel>());
+                // The case on the command line opens (and the main window is marked viewable) only where its schema is usable.
+                var caseFolder = EarlyContainerTests.MakeCase();
+                try
+                {
+                    Assert.True(await app.Resolve<IOpenCaseViewModel>().OpenCase(caseFolder));
+                    File.Delete(Path.Combine(caseFolder, "Case.mfdb"));
+                    Assert.False(await app.Resolve<IOpenCaseViewModel>().OpenCase(caseFolder));
+                }
+                finally
+                {
+                    Directory.Delete(caseFolder, true);
+                }
                 await app.Resolve<MainLayoutViewModel>().Initialization;
                 Assert.NotNull(app.Resolve<IExamineLicensingManager>());
                 Assert.NotNull(app.Resolve<IApplicationSettings>());

@@ -56,7 +56,7 @@ namespace Zaldaro.IEF.Examine.Tests
             return capture;
         }
 
-        private static void WaitFor(Func<bool> done)
+        internal static void WaitFor(Func<bool> done)
         {
             var watch = Stopwatch.StartNew();
             while (!done() && watch.ElapsedMilliseconds < 5000)
@@ -296,6 +296,24 @@ namespace Zaldaro.IEF.Examine.Tests
                 }
 
                 Assert.Equal(1, started);
+            }
+        }
+
+        [Fact]
+        public void AScanCreatedWithNoCaseOpenStartsNoMonitoringAndItsFailedQueryReachesTelemetry()
+        {
+            using (var app = new ExplorerModulesTests.AppContainer())
+            {
+                app.Resolve<ITelemetryCapture>().SetCapture(true);
+                var ga4 = Ga4(app.Early);
+                var monitor = (ScanGenerationMonitor)app.Resolve<IScanGenerationMonitor>();
+
+                app.Resolve<IMessageBus>().Publish(this, new KPPUserScanCreatedEventArgs());
+
+                WaitFor(() => ga4.Exceptions.Count == 1);
+                Assert.IsType<InvalidOperationException>(ga4.Exceptions[0].Item1);
+                Assert.False(ga4.Exceptions[0].Item2);
+                Assert.Null(typeof(ScanGenerationMonitor).GetField("_scanGenerationMonitorTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(monitor));
             }
         }
 
