@@ -52,6 +52,21 @@ namespace Zaldaro.IEF.Examine.Tests
             }
         }
 
+        [Fact]
+        public void TheEarlyLoggerWritesToALogFileInTheTrustedStorageFolderBesideTheIoLog()
+        {
+            using (var scope = new EarlyScope())
+            {
+                var logger = scope.Resolve<Zaldaro.Logging.ILoggerFactory>().CreateLoggerForType(typeof(EarlyContainerTests));
+                logger.Info("a line for the log file");
+
+                var folder = scope.Resolve<IAppSettingsGlobalDataStoreFactory>().GetTrustedStorageLocation();
+                Assert.Equal(folder, Path.GetDirectoryName(logger.CurrentLogPath));
+                Assert.Contains("INFO EarlyContainerTests: a line for the log file", File.ReadAllText(logger.CurrentLogPath));
+                Assert.True(File.Exists(Path.Combine(folder, "AXIOMExamine.IO.log")));
+            }
+        }
+
         [Theory]
         [InlineData(false, false)]
         [InlineData(true, true)]
