@@ -130,23 +130,15 @@ namespace Zaldaro.Manager
         public ICaseQuerierTryMethodExceptionReporter TryMethodExceptionReporter { get; set; }
 
         /// <summary>
-        /// Always a finished task. There is no case manager here to open a case with, so while no case context is set
-        /// the query is not run; that, or a query that throws, gives a result that is not Completed, and the exception
-        /// goes to the reporter.
+        /// Always a finished task. There is no case manager here to run the query on, so the result is not Completed, and
+        /// the reason (no case open, or no case manager) goes to the reporter.
         /// </summary>
         public System.Threading.Tasks.Task<global::Zaldaro.Manager.IContextResult<T>> TryQuery<T>(System.Func<global::Zaldaro.Manager.ICaseManager, Zaldaro.Threading.Tasks.ICancellationToken, T> query)
         {
-            try
-            {
-                if (CaseContext == null)
-                    throw new System.InvalidOperationException("No case is open.");
-                throw new System.NotSupportedException("There is no case manager here to run the query on.");
-            }
-            catch (System.Exception e)
-            {
-                TryMethodExceptionReporter?.ReportException(e);
-                return System.Threading.Tasks.Task.FromResult<global::Zaldaro.Manager.IContextResult<T>>(new ContextResult<T>());
-            }
+            TryMethodExceptionReporter?.ReportException(CaseContext == null
+                ? (System.Exception)new System.InvalidOperationException("No case is open.")
+                : new System.NotSupportedException("There is no case manager here to run the query on."));
+            return System.Threading.Tasks.Task.FromResult<global::Zaldaro.Manager.IContextResult<T>>(new ContextResult<T>());
         }
 
         private sealed class ContextResult<T> : global::Zaldaro.Manager.IContextResult<T>
