@@ -118,7 +118,7 @@ namespace Zaldaro.IEF.Examine
 
             // Set before the first progress report so the splash shows the right edition from step
             // 1 of 6.
-            SplashScreenWrapper.IsCyber(moduleHelper.IsCorporateAxiom);
+            await SplashScreenWrapper.IsCyber(moduleHelper.IsCorporateAxiom);
             await SplashScreenWrapper.ReportAsync(1);
 
             builder.RegisterModule(new ArtifactModule(moduleHelper.IsLawEnforcementFeaturesEnabled));

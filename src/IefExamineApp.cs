@@ -123,11 +123,11 @@ namespace Zaldaro.IEF.Examine
                 }
             }
 
-            // As a last resort the first argument that is not a mode flag is used as the case
-            // path, whatever form it has.
+            // As a last resort the first argument that is neither a flag nor an mfex: URL is used
+            // as the case path.
             if (case_dir == null)
             {
-                case_dir = args.FirstOrDefault(a => !a.StartsWith(MODE_FLAG, StringComparison.OrdinalIgnoreCase));
+                case_dir = args.FirstOrDefault(a => !a.StartsWith(MODE_FLAG, StringComparison.OrdinalIgnoreCase) && a != DISABLE_AE && a != PORTABLE_CASE && !a.StartsWith(AUTOMATE_URL, StringComparison.OrdinalIgnoreCase));
             }
 
             var modeString = args.FirstOrDefault(a => a.StartsWith(MODE_FLAG, StringComparison.OrdinalIgnoreCase))?.Substring(MODE_FLAG.Length);

@@ -36,10 +36,13 @@ namespace Zaldaro.IEF.Examine
         #region IDisposable members
 
         /// <summary>
-        /// Only unsubscribes; a running timer is left to its last tick.
+        /// Unsubscribes and stops a running timer.
         /// </summary>
-        public void Dispose() =>
+        public void Dispose()
+        {
             UnsubscribeFromEvents(_messageBus);
+            _scanGenerationMonitorTimer?.Dispose();
+        }
 
         #endregion
         #region IMessageBusClient members

@@ -47,17 +47,16 @@ namespace Zaldaro.IEF.Examine.AppStartup
         /// </summary>
         public void BootstrapAllSynchronous()
         {
-            // The message bus step runs before every other synchronous step here, so clients are
-            // subscribed before the other steps publish anything; it is skipped when none is
-            // supplied.
-            _mbBootstrapper?.Bootstrap();
-
             // Steps run in the order the sequence yields them, and an exception from one stops the
             // rest.
             foreach (var bootstrapper in _bootstrappers)
             {
                 bootstrapper.Bootstrap();
             }
+
+            // The message bus step runs at the end of synchronous bootstrapping, after every other
+            // step; it is skipped when none is supplied.
+            _mbBootstrapper?.Bootstrap();
         }
 
         /// <summary>

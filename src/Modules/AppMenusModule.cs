@@ -825,11 +825,10 @@ namespace Zaldaro.IEF.Examine.Modules
                 void Action()
                 {
                     // The target state comes from the first toggle and is applied to all of them.
-                    // Each command then flips its ExplorerDebugStatus flag rather than setting it.
-                    // So a flag ends up matching newState only where it already matched that
-                    // item's old check mark.
+                    // Each command flips its ExplorerDebugStatus flag rather than setting it, so
+                    // only the items whose check mark changes run their command.
                     var newState = !explorerMenuItems.First().IsChecked;
-                    explorerMenuItems.ForEach(m =>
+                    explorerMenuItems.Where(m => m.IsChecked != newState).ToList().ForEach(m =>
                     {
                         m.IsChecked = newState;
                         m.Command.Execute(null);

@@ -101,8 +101,9 @@ namespace Zaldaro.IEF.Examine.Modules
                                  {
                                      // The monitor id joins process name and id, for example a
                                      // process named Examine with id 4120 gives "Examine - 4120".
-                                     var process = Process.GetCurrentProcess();
-                                     var id = $"{process.ProcessName} - {process.Id}";
+                                     string id;
+                                     using (var process = Process.GetCurrentProcess())
+                                         id = $"{process.ProcessName} - {process.Id}";
                                      return new CaseMonitor(c.Resolve<Zaldaro.Logging.ILogger>(), id);
                                  })
                        .As<ICaseMonitor>()

@@ -47,7 +47,7 @@ namespace Zaldaro.IEF.Examine.Modules
             // Create a new cancellation token source for when it is injected.
             builder.Register(ctx => ctx.Resolve<ICancellationTokenSourceFactory>().CreateCancellationTokenSource())
                 .As<ICancellationTokenSource>()
-                .SingleInstance();
+                .InstancePerDependency();
 
             // Forwarded from the initial scope, so handlers run through the same runner as
             // components that existed before this container.

@@ -126,14 +126,12 @@ namespace Zaldaro.IEF.Examine.Services
 
                 if (_fileManager.FileExists(localFilePath))
                 {
-                    // Path.PathSeparator is the list separator, not the directory separator, so
-                    // backslashes from Path.Combine stay as they are in the URI text.
-                    return new Uri(FILE_PROTOCOL + localFilePath.Replace(Path.PathSeparator, '/'));
+                    return new Uri(FILE_PROTOCOL + localFilePath.Replace(Path.DirectorySeparatorChar, '/'));
                 }
 
                 else if (_fileManager.FileExists(localFileFallbackPath))
                 {
-                    return new Uri(FILE_PROTOCOL + localFileFallbackPath.Replace(Path.PathSeparator, '/'));
+                    return new Uri(FILE_PROTOCOL + localFileFallbackPath.Replace(Path.DirectorySeparatorChar, '/'));
                 }
 
                 else

@@ -59,12 +59,12 @@ namespace Zaldaro.IEF.Examine.SplashScreen
         /// <summary>
         /// Ignored when the splash was never shown, as in test runs.
         /// </summary>
-        public static void IsCyber( bool isCyber)
+        public static async Task IsCyber( bool isCyber)
         {
             if (_windowIsShowing )
             {
                 ViewModel.IsCyber = isCyber;
-                Task.Delay(10);
+                await Task.Delay(10);
             }
         }
 

@@ -33,6 +33,9 @@ namespace Zaldaro.ViewModels.HitViews.Route.RouteSettingsWizard
     {
         public void SubscribeToEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
         public void UnsubscribeFromEvents(Zaldaro.Messaging.IMessageBus messageBus) { }
+        public MultiArtifactColumnRouteViewModel(string layoutName, string telemetryName) { LayoutName = layoutName; TelemetryName = telemetryName; }
+        public string LayoutName { get; }
+        public string TelemetryName { get; }
     }
 
     public class ReselectRouteDialogBuilder : Zaldaro.ViewModels.HitViews.Route.RouteSettingsWizard.IReselectRouteDialogBuilder

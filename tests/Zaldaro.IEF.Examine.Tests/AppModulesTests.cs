@@ -85,6 +85,24 @@ namespace Zaldaro.IEF.Examine.Tests
         }
 
         [Fact]
+        public void CancellingOneInjectedCancellationTokenSourceLeavesTheOthersAndTheRoot()
+        {
+            using (var early = new EarlyScope())
+            using (var app = BuildApp(early, new ThreadingModule(early.Container)))
+            {
+                var root = app.ResolveKeyed<Zaldaro.Threading.Tasks.ICancellationTokenSource>(ThreadingModule.RootCancellationTokenSourceKey);
+                var first = app.Resolve<Zaldaro.Threading.Tasks.ICancellationTokenSource>();
+                var second = app.Resolve<Zaldaro.Threading.Tasks.ICancellationTokenSource>();
+
+                first.Cancel();
+
+                Assert.True(first.Token.IsCancellationRequested);
+                Assert.False(second.Token.IsCancellationRequested);
+                Assert.False(root.Token.IsCancellationRequested);
+            }
+        }
+
+        [Fact]
         public void DialogModuleSharesTheEarlyDialogServiceAndItsDialogsResolve()
         {
             using (var early = new EarlyScope())

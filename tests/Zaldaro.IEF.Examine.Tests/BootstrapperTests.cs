@@ -85,14 +85,18 @@ namespace Zaldaro.IEF.Examine.Tests
         }
 
         [Fact]
-        public void MessageBusClientsSubscribeFirstThenStepsRunInOrderUntilOneFails()
+        public void StepsRunInOrderUntilOneFailsAndMessageBusClientsSubscribeAtTheEnd()
         {
+            Startup(new Step("first", _log), new Step("second", _log)).BootstrapAllSynchronous();
+            Assert.Equal(new[] { "first", "second", "subscribed" }, _log);
+
+            _log.Clear();
             var startup = Startup(new Step("first", _log), new Step("fails", _log), new Step("never", _log));
 
             var error = Assert.Throws<InvalidOperationException>(() => startup.BootstrapAllSynchronous());
 
             Assert.Equal("fails", error.Message);
-            Assert.Equal(new[] { "subscribed", "first", "fails" }, _log);
+            Assert.Equal(new[] { "first", "fails" }, _log);
         }
 
         [Fact]

@@ -147,7 +147,7 @@ namespace Zaldaro.IEF.Examine.Tests
         }
 
         [Fact]
-        public void WorldMapAndRouteViewsShareTheWorldMapRowAndTheArtifactFilterBar()
+        public void WorldMapAndRouteViewsShareTheWorldMapRowAndTheArtifactFilterBarAndTheRouteColumnsUseTheColumnLayout()
         {
             using (var app = new AppContainer())
             {
@@ -157,6 +157,9 @@ namespace Zaldaro.IEF.Examine.Tests
                 var route = Assert.IsType<RouteViewModel>(app.Resolve<IRouteViewModel>());
                 Assert.Same(row, route.RowView);
                 Assert.Same(app.ResolveKeyed<IFilterBarViewModel>(Explorer.Artifact), route.FilterBar);
+                // The route's column list takes the column layout that goes with its column view details.
+                var columns = Assert.IsType<MultiArtifactColumnRouteViewModel>(app.Resolve<IMultiArtifactColumnRouteViewModel>());
+                Assert.Equal("ColumnsView", columns.LayoutName);
             }
         }
 

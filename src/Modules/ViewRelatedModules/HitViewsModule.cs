@@ -245,7 +245,7 @@ namespace Zaldaro.IEF.Examine.Modules.ViewRelatedModules
                .WithParameter((pi, _) => pi.ParameterType == typeof(IHighlighterProvider), (_, ctx) => ctx.ResolveKeyed<IMutableHighlighterProvider>(HighlighterExplorerKey.Artifact))
                .WithParameter((pi, _) => pi.ParameterType == typeof(IColumnViewStateManager<Axiom.Model.Case.Api.Hits.Context.IHitDataContext>), (_, ctx) => ctx.ResolveKeyed<IColumnViewStateManager<Axiom.Model.Case.Api.Hits.Context.IHitDataContext>>("MultiArtifactColumnRouteViewStateManagerKey"))
                .WithParameter((pi, _) => pi.ParameterType == typeof(IViewOptionDetails), (_, ctx) => ctx.ResolveKeyed<IViewOptionDetails>("ColumnViewOptionKey"))
-               .WithParameter((pi, _) => pi.ParameterType == typeof(string) && pi.Name == "layoutName", (_, __) => "SplitView")
+               .WithParameter((pi, _) => pi.ParameterType == typeof(string) && pi.Name == "layoutName", (_, __) => "ColumnsView")
                .WithParameter((pi, _) => pi.ParameterType == typeof(string) && pi.Name == "telemetryName", (_, __) => MultiArtifactColumnTelemetryName)
                .WithParameter((pi, _) => pi.ParameterType == typeof(DataSets.IContextUpdater), (_, ctx) => ctx.ResolveKeyed<DataSets.IArtifactContextUpdater>(ModuleHelper.Explorer.Artifact))
                .WithParameter((pi, _) => pi.ParameterType == typeof(Cards.IDetailCardItemFactory), (_, ctx) => ctx.ResolveKeyed<Cards.IDetailCardItemFactory>(DetailCardModule.DetailFactory.Artifact))

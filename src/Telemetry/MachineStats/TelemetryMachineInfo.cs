@@ -120,8 +120,8 @@ namespace Zaldaro.IEF.Examine.Telemetry.MachineStats
             var wmiList = new List<string>();
             try
             {
-                var searcher = new ManagementObjectSearcher(query);
-                var queryCollection = searcher.Get();
+                using var searcher = new ManagementObjectSearcher(query);
+                using var queryCollection = searcher.Get();
                 foreach (ManagementObject mo in queryCollection)
                 {
                     object property;
