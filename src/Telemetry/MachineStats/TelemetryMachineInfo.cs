@@ -124,6 +124,7 @@ namespace Zaldaro.IEF.Examine.Telemetry.MachineStats
                 using var queryCollection = searcher.Get();
                 foreach (ManagementObject mo in queryCollection)
                 {
+                    using var managementObject = mo;
                     object property;
                     try
                     {
