@@ -41,7 +41,7 @@ using static Zaldaro.IEF.Examine.Modules.JobsModule;
 namespace Zaldaro.IEF.Examine.Tests
 {
     /// <summary>
-    /// Issue 7: the application modules for jobs, exporting, analytics, tags, integrations and Goose. Each test builds
+    /// The application modules for jobs, exporting, analytics, tags, integrations and Goose. Each test builds
     /// a container from the program's modules (with the early scope where a module reads it) and resolves what a job
     /// needs. TagsCommentsAndProfilesModule.Load names WPF's IMultiValueConverter, so under Mono only its
     /// profile and comment registrations (RegisterProfilesAndComments) can run.
