@@ -25,17 +25,17 @@ namespace Zaldaro.IEF.Examine
         /// <inheritdoc/>
         public string GetWindowTitle()
         {
-            string ret = string.Format("{0} v{1}", ExamineStrings.Global_Title_ProductName, Version);
+            string windowTitle = string.Format("{0} v{1}", ExamineStrings.Global_Title_ProductName, Version);
             // The setting is nullable; the suffix is added only when it is explicitly true, so a
             // missing setting counts as false.
             bool? forceSoftwareRendering = _applicationSettings.Get<bool?>(SettingsKey.ForceSoftwareRendering);
 
             if (forceSoftwareRendering.HasValue && forceSoftwareRendering.Value)
             {
-                ret += " (" + ExamineStrings.Global_Title_SoftwareRendering + ")";
+                windowTitle += " (" + ExamineStrings.Global_Title_SoftwareRendering + ")";
             }
 
-            return ret;
+            return windowTitle;
         }
     }
 }

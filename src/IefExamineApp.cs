@@ -5,7 +5,7 @@ using System.Data.SQLite;
 using System.IO;
 using EO.Base;
 using System.Linq;
-using A = EO.Pdf;
+using EoPdf = EO.Pdf;
 using Zaldaro.Analysis.DataProviders.Startup;
 using Zaldaro.Localization;
 
@@ -91,13 +91,13 @@ namespace Zaldaro.IEF.Examine
                 {
                     // Searches only one level down: files in the immediate subfolders, not the
                     // folder itself or anything deeper.
-                    var subDirectories = fileManager.GetDirectories(requestedCasePath).SelectMany(d => fileManager.GetFiles(d));
-                    foreach (var subDirectory in subDirectories)
+                    var subDirectoryFiles = fileManager.GetDirectories(requestedCasePath).SelectMany(d => fileManager.GetFiles(d));
+                    foreach (var filePath in subDirectoryFiles)
                     {
                         // This match is case-sensitive, unlike the EndsWith check above.
-                        if (Path.GetFileName(subDirectory).Equals(CASE_FILE))
+                        if (Path.GetFileName(filePath).Equals(CASE_FILE))
                         {
-                            case_dir = Path.GetDirectoryName(subDirectory);
+                            case_dir = Path.GetDirectoryName(filePath);
                             break;
                         }
                     }
@@ -173,7 +173,7 @@ namespace Zaldaro.IEF.Examine
         private void InitializePdfConverter()
         {
             Runtime.EnableEOWP = true;
-            A.Runtime.AddLicense(ExamineProductKeys.EO_PDF_LICENSE_KEY);
+            EoPdf.Runtime.AddLicense(ExamineProductKeys.EO_PDF_LICENSE_KEY);
         }
 
         #endregion

@@ -96,8 +96,7 @@ namespace Zaldaro.IEF.Examine.AppStartup {
             var artifactApiLoader = _appLoader.ApplicationScope.Resolve<Artifacts.Api.Loader.IDynamicArtifactLoader>();
             // The null arguments and false are passed as they stand; the returned task is awaited
             // before listeners are told.
-            var task = artifactApiLoader.ReloadArtifacts(null, null, false);
-            await task;
+            await artifactApiLoader.ReloadArtifacts(null, null, false);
             artifactApiLoader.NotifyListeners();
         }
 

@@ -60,7 +60,7 @@ namespace Zaldaro.IEF.Examine.AppStartup
         }
 
         /// <summary>
-        /// Bootstraps the all asynchronous. This is called in a fire-and-forget fashion when the application opens.
+        /// Runs all the asynchronous bootstrappers. Its callers await it when the application opens.
         /// </summary>
         /// <returns>A Task</returns>
         public async Task BootstrapAllAsync()

@@ -27,10 +27,10 @@ internal static class CustomApplicationCommandsHelper
         var dialogService = appLoader.ApplicationScope.Resolve<IDialogService>();
         var messageBus = appLoader.ApplicationScope.Resolve<IMessageBus>();
         var uiUpdater = appLoader.ApplicationScope.Resolve<IEventHandlerRunner>();
-        var clasInfo = appLoader.ApplicationScope.Resolve<ICommandLineParameters>();
+        var commandLineParameters = appLoader.ApplicationScope.Resolve<ICommandLineParameters>();
         // Translation menus are hidden in portable cases even when a translation provider is
         // enabled.
-        CustomApplicationCommands.TranslationMenuItemsVisibility = textTranslationProvider.IsEnabled && !clasInfo.IsPortableCase ? Visibility.Visible : Visibility.Collapsed;
+        CustomApplicationCommands.TranslationMenuItemsVisibility = textTranslationProvider.IsEnabled && !commandLineParameters.IsPortableCase ? Visibility.Visible : Visibility.Collapsed;
 
         var transCommand = new TranslateCommand(
             textTranslationProvider,

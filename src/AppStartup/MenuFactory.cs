@@ -40,8 +40,8 @@ public class MenuFactory
     {
         // Separators are replaced with null entries; the menu item view model is handed a list
         // that may contain nulls.
-        var fileMenuItems = lifetimeScope.ResolveKeyed<IEnumerable<IMenuItemViewModel>>(key).Select(x => x is SeparatorMenuItemViewModel ? null : x).ToList();
+        var menuItems = lifetimeScope.ResolveKeyed<IEnumerable<IMenuItemViewModel>>(key).Select(x => x is SeparatorMenuItemViewModel ? null : x).ToList();
         // Returns null for an empty item list instead of an empty menu.
-        return !fileMenuItems.Any() ? null : new MenuItemViewModel(title, null, null, null, fileMenuItems, automationId);
+        return !menuItems.Any() ? null : new MenuItemViewModel(title, null, null, null, menuItems, automationId);
     }
 }

@@ -53,7 +53,7 @@ namespace Zaldaro.IEF.Examine.Licensing
         private bool _isExiting;
 
         /// <summary>
-        /// Only the first eight dependencies are null-checked here; features and the factory are
+        /// Only the last eight dependencies are null-checked here; features and the factory are
         /// passed straight through to Create.
         /// </summary>
         public ExamineLicensingManager(IFeature[] features, IZaldaroLicenseManagerFactory zaldaroLicenseManagerFactory,
