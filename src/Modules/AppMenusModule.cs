@@ -121,13 +121,12 @@ namespace Zaldaro.IEF.Examine.Modules
             builder.Register(c =>
             {
                 var openCaseCommand = c.Resolve<IOpenCaseViewModel>();
-                var menuItem = new MenuItemViewModel(
+                return new MenuItemViewModel(
                     ExamineLocalizations.FileMenu_Command_Open,
                     Properties.Resources.Folder_small,
                     "Ctrl+O",
                     openCaseCommand.BrowseCaseCommand,
                     automationId: "MainMenuOpen");
-                return menuItem;
             }).Keyed<IMenuItemViewModel>(FILE_MENU_KEY).SingleInstance();
 
             builder.Register(c =>
@@ -135,18 +134,13 @@ namespace Zaldaro.IEF.Examine.Modules
                 var openCaseCommand = c.Resolve<IOpenCaseViewModel>();
                 var messageBus = c.Resolve<IMessageBus>();
                 var runner = c.Resolve<IEventHandlerRunner>();
-                var openRecent = new Zaldaro.ViewModels.OpenCase.RecentCasesMenuViewModel(openCaseCommand.OpenCaseCommand
+                return new Zaldaro.ViewModels.OpenCase.RecentCasesMenuViewModel(openCaseCommand.OpenCaseCommand
                     , messageBus
                     , runner);
-                return openRecent;
             }).Keyed<IMenuItemViewModel>(FILE_MENU_KEY).SingleInstance();
 
             // Separator for the File Menu
-            builder.Register(c =>
-            {
-                var seperator = new SeparatorMenuItemViewModel();
-                return seperator;
-            }).Keyed<IMenuItemViewModel>(FILE_MENU_KEY).SingleInstance();
+            builder.Register(c => new SeparatorMenuItemViewModel()).Keyed<IMenuItemViewModel>(FILE_MENU_KEY).SingleInstance();
 
             // This predicate matches any constructor parameter of type ICommand, so
             // MenuItemViewModel must keep exactly one such parameter for the command to bind
@@ -160,11 +154,7 @@ namespace Zaldaro.IEF.Examine.Modules
                 .SingleInstance();
 
             // Separator for the File Menu
-            builder.Register(c =>
-            {
-                var seperator = new SeparatorMenuItemViewModel();
-                return seperator;
-            }).Keyed<IMenuItemViewModel>(FILE_MENU_KEY).SingleInstance();
+            builder.Register(c => new SeparatorMenuItemViewModel()).Keyed<IMenuItemViewModel>(FILE_MENU_KEY).SingleInstance();
 
             builder.RegisterType<MenuItemViewModel>()
                .Keyed<IMenuItemViewModel>(FILE_MENU_KEY)
@@ -210,11 +200,7 @@ namespace Zaldaro.IEF.Examine.Modules
                 .SingleInstance();
 
             // Separator for the File Menu
-            builder.Register(c =>
-            {
-                var seperator = new SeparatorMenuItemViewModel();
-                return seperator;
-            }).Keyed<IMenuItemViewModel>(FILE_MENU_KEY).SingleInstance();
+            builder.Register(c => new SeparatorMenuItemViewModel()).Keyed<IMenuItemViewModel>(FILE_MENU_KEY).SingleInstance();
 
             // This should always be at the very end and have no Seperator after it
             builder.Register(c => new MenuItemViewModel(ExamineLocalizations.FileMenu_Command_Exit, null, "Alt+F4",
@@ -327,11 +313,7 @@ namespace Zaldaro.IEF.Examine.Modules
             ExecuteActionsInAlphabeticalOrder(actionByControlTitle);
             actionByControlTitle.Clear();
 
-            builder.Register(c =>
-            {
-                var seperator = new SeparatorMenuItemViewModel();
-                return seperator;
-            }).Keyed<IMenuItemViewModel>(TOOL_MENU_KEY).SingleInstance();
+            builder.Register(c => new SeparatorMenuItemViewModel()).Keyed<IMenuItemViewModel>(TOOL_MENU_KEY).SingleInstance();
 
             // Register all the "Build" commands
 
@@ -394,11 +376,7 @@ namespace Zaldaro.IEF.Examine.Modules
                 ExecuteActionsInAlphabeticalOrder(actionByControlTitle);
                 actionByControlTitle.Clear();
 
-                builder.Register(c =>
-                {
-                    var seperator = new SeparatorMenuItemViewModel();
-                    return seperator;
-                }).Keyed<IMenuItemViewModel>(TOOL_MENU_KEY).SingleInstance();
+                builder.Register(c => new SeparatorMenuItemViewModel()).Keyed<IMenuItemViewModel>(TOOL_MENU_KEY).SingleInstance();
 
             }
 
@@ -437,11 +415,7 @@ namespace Zaldaro.IEF.Examine.Modules
                 // between two separators.
                 ExecuteActionsInAlphabeticalOrder(actionByControlTitle);
                 actionByControlTitle.Clear();
-                builder.Register(c =>
-                {
-                    var seperator = new SeparatorMenuItemViewModel();
-                    return seperator;
-                }).Keyed<IMenuItemViewModel>(TOOL_MENU_KEY).SingleInstance();
+                builder.Register(c => new SeparatorMenuItemViewModel()).Keyed<IMenuItemViewModel>(TOOL_MENU_KEY).SingleInstance();
                 
                 actionByControlTitle.Add(
                     ExamineLocalizations.FileMenu_Command_FindSimilarWithFile,
@@ -460,11 +434,7 @@ namespace Zaldaro.IEF.Examine.Modules
             // With File; in a portable case it is the build jobs that were not flushed earlier.
             ExecuteActionsInAlphabeticalOrder(actionByControlTitle);
             actionByControlTitle.Clear();
-            builder.Register(c =>
-            {
-                var seperator = new SeparatorMenuItemViewModel();
-                return seperator;
-            }).Keyed<IMenuItemViewModel>(TOOL_MENU_KEY).SingleInstance();
+            builder.Register(c => new SeparatorMenuItemViewModel()).Keyed<IMenuItemViewModel>(TOOL_MENU_KEY).SingleInstance();
 
             builder.RegisterType<MenuItemViewModel>()
                 .Keyed<IMenuItemViewModel>(TOOL_MENU_KEY)
@@ -512,11 +482,7 @@ namespace Zaldaro.IEF.Examine.Modules
                         return (System.Func<bool>) (() => standaloneExamine.Enabled);
                     })
                 .SingleInstance();
-            builder.Register(c =>
-            {
-                var seperator = new SeparatorMenuItemViewModel();
-                return seperator;
-            }).Keyed<IMenuItemViewModel>(PROCESS_MENU_KEY).SingleInstance();
+            builder.Register(c => new SeparatorMenuItemViewModel()).Keyed<IMenuItemViewModel>(PROCESS_MENU_KEY).SingleInstance();
 
             builder.RegisterType<MenuItemViewModel>()
                 .Keyed<IMenuItemViewModel>(PROCESS_MENU_KEY)
@@ -579,11 +545,7 @@ namespace Zaldaro.IEF.Examine.Modules
             }
 
 
-            builder.Register(c =>
-            {
-                var seperator = new SeparatorMenuItemViewModel();
-                return seperator;
-            }).Keyed<IMenuItemViewModel>(PROCESS_MENU_KEY).SingleInstance();
+            builder.Register(c => new SeparatorMenuItemViewModel()).Keyed<IMenuItemViewModel>(PROCESS_MENU_KEY).SingleInstance();
 
             builder.RegisterType<MenuItemViewModel>()
                 .Keyed<IMenuItemViewModel>(PROCESS_MENU_KEY)
@@ -795,11 +757,7 @@ namespace Zaldaro.IEF.Examine.Modules
                 return menuItem;
             }).Keyed<IMenuItemViewModel>(DEBUG_MENU_KEY).SingleInstance();
 
-            builder.Register(c =>
-            {
-                var seperator = new SeparatorMenuItemViewModel();
-                return seperator;
-            }).Keyed<IMenuItemViewModel>(DEBUG_MENU_KEY).SingleInstance();
+            builder.Register(c => new SeparatorMenuItemViewModel()).Keyed<IMenuItemViewModel>(DEBUG_MENU_KEY).SingleInstance();
 
             // The last argument is the flag value read now, at container build time, and it
             // becomes the initial check mark. The toggle lambda reads and writes the live static
@@ -822,7 +780,7 @@ namespace Zaldaro.IEF.Examine.Modules
                 var explorerMenuItems = c.ResolveNamed<IEnumerable<IMenuItemViewModel>>("ExplorerMenuItems")
                     .Where(m => m.IsCheckable).ToList();
 
-                void Action()
+                void ToggleAllExplorers()
                 {
                     // The target state comes from the first toggle and is applied to all of them.
                     // Each command flips its ExplorerDebugStatus flag rather than setting it, so
@@ -837,10 +795,9 @@ namespace Zaldaro.IEF.Examine.Modules
 
                 // Like each toggle, this can run only while no case is open. StaysOpenOnClick
                 // keeps the submenu up for repeated clicks.
-                var menuItemViewModelViewModels = new MenuItemViewModel("Check / uncheck all",
-                    new RelayCommand(Action, () => caseContextProvider.CaseContext == null, true))
+                return new MenuItemViewModel("Check / uncheck all",
+                    new RelayCommand(ToggleAllExplorers, () => caseContextProvider.CaseContext == null, true))
                     {StaysOpenOnClick = true};
-                return menuItemViewModelViewModels;
             }).Keyed<IMenuItemViewModel>(DEBUG_MENU_EXPLORER_KEY).SingleInstance();
 
             // Parent the Debug explorer items in a submenu
@@ -853,7 +810,7 @@ namespace Zaldaro.IEF.Examine.Modules
                 // separator, the same form CreateTopLevelMenu uses for separators.
                 items.Insert(items.Count - 1, null);
 
-                var menuViewModel = new MenuItemViewModel(
+                return new MenuItemViewModel(
                     "Load explorers",
                     null,
                     null,
@@ -861,7 +818,6 @@ namespace Zaldaro.IEF.Examine.Modules
                     items,
                     "DebugExplorers"
                     );
-                return menuViewModel;
             })
                 .Keyed<IMenuItemViewModel>(DEBUG_MENU_KEY).SingleInstance();
 
@@ -878,10 +834,9 @@ namespace Zaldaro.IEF.Examine.Modules
             builder.Register(c =>
             {
                 var caseContextProvider = c.Resolve<ICaseContextDataProvider>();
-                var menuItemViewModel = new MenuItemViewModel(title,
+                return new MenuItemViewModel(title,
                         new RelayCommand(action, () => caseContextProvider.CaseContext == null, true), isCheckable: true)
                     {IsChecked = isChecked, StaysOpenOnClick = true};
-                return menuItemViewModel;
             }).Keyed<IMenuItemViewModel>(DEBUG_MENU_EXPLORER_KEY)
                 .Named<IMenuItemViewModel>("ExplorerMenuItems")
                 .SingleInstance();

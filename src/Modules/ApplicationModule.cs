@@ -67,9 +67,9 @@ namespace Zaldaro.IEF.Examine.Modules
             // it is built by a factory lambda instead of RegisterType.
             builder.Register(c =>
                              {
-                                 var settingsDataStore = c.Resolve<IAppSettingsGlobalDataStoreFactory>();
+                                 var appSettingsGlobalDataStoreFactory = c.Resolve<IAppSettingsGlobalDataStoreFactory>();
 
-                                 var trustedStorage = settingsDataStore.GetTrustedStorageLocation();
+                                 var trustedStorage = appSettingsGlobalDataStoreFactory.GetTrustedStorageLocation();
                                  return new TempFileManager(trustedStorage);
                              })
                 .As<ITempFileManager>()

@@ -18,9 +18,9 @@ namespace Zaldaro.IEF.Examine.Modules
             // plain type registration would leave it unset.
             builder.Register(ctx =>
             {
-                var retval = new CaseQuerier(ctx.Resolve<IContextResultFactory>());
-                retval.TryMethodExceptionReporter = ctx.Resolve<ICaseQuerierTryMethodExceptionReporter>();
-                return retval;
+                var caseQuerier = new CaseQuerier(ctx.Resolve<IContextResultFactory>());
+                caseQuerier.TryMethodExceptionReporter = ctx.Resolve<ICaseQuerierTryMethodExceptionReporter>();
+                return caseQuerier;
             }).As<ICaseQuerier>().SingleInstance();
 
             builder.RegisterType<CaseDataContextFactory>().As<ICaseDataContextFactory>().SingleInstance();

@@ -54,10 +54,8 @@ namespace Zaldaro.IEF.Examine.Modules.Cards
                         // ToList materialises the filtered sequence because the constructor
                         // parameter is matched on IReadOnlyList, which a plain IEnumerable result
                         // would not satisfy.
-                        var allOtherFactories = ctx.ResolveKeyed<IArtifactCardFactoryProvider>(ModuleHelper.Explorer.Artifact)
+                        return ctx.ResolveKeyed<IArtifactCardFactoryProvider>(ModuleHelper.Explorer.Artifact)
                             .GetAllExceptPreviewCardFactory().ToList();
-
-                        return allOtherFactories;
                     })
                 .As<IMessageBusClient>().SingleInstance();
 
