@@ -203,7 +203,7 @@ namespace Zaldaro.IEF.Examine.Modules
         }
 
         /// <summary>
-        /// All three factories are registered under ICaseCloudEvidenceLeadsWidgetFactory, so
+        /// All three factories are registered under ICloudEvidenceLeadsWidgetFactory, so
         /// consumers have to resolve IEnumerable to get them all. A single resolve returns only
         /// CloudAccessMethodsWidgetFactory, because it is registered last.
         /// </summary>
@@ -270,14 +270,12 @@ namespace Zaldaro.IEF.Examine.Modules
             // flags are on.
             if (featureManager[ExamineFeatureFlags.PROJECT_OSLO].Enabled && !_isPortableCase)
             {
-                {
-                    builder
-                        .RegisterType<OsloDashboardWidgetFactory>()
-                        .As<ICaseOverviewWidgetFactory>()
-                        .WithParameter((pi, _) => pi.ParameterType == typeof(ICommand) && pi.Name.Equals("editConnectionCommand"), (_, ctx) => ctx.Resolve<ISettingsCommand>())
-                        .WithParameter((pi, _) => pi.ParameterType == typeof(ICommand) && pi.Name.Equals("uploadToOsloCommand"), (_, ctx) => ctx.ResolveKeyed<ICommand>(CommandModule.ExportCommandType.ArtifactTypeOsloExport))
-                        .SingleInstance();
-                }
+                builder
+                    .RegisterType<OsloDashboardWidgetFactory>()
+                    .As<ICaseOverviewWidgetFactory>()
+                    .WithParameter((pi, _) => pi.ParameterType == typeof(ICommand) && pi.Name.Equals("editConnectionCommand"), (_, ctx) => ctx.Resolve<ISettingsCommand>())
+                    .WithParameter((pi, _) => pi.ParameterType == typeof(ICommand) && pi.Name.Equals("uploadToOsloCommand"), (_, ctx) => ctx.ResolveKeyed<ICommand>(CommandModule.ExportCommandType.ArtifactTypeOsloExport))
+                    .SingleInstance();
             }
 
             if (featureManager[ExamineFeatureFlags.REVIEW_ONLINE].Enabled && !_isPortableCase)

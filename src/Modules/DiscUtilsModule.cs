@@ -63,17 +63,13 @@ namespace Zaldaro.IEF.Examine.Modules
 			builder.Register(c =>
 			{
 				IContainer innerContainer = c.ResolveKeyed<IContainer>(DiscUtilsContainerKey);
-				IProgressReportFactory innerType = innerContainer.Resolve<IProgressReportFactory>();
-
-				return innerType;
+				return innerContainer.Resolve<IProgressReportFactory>();
 			}).As<IProgressReportFactory>().SingleInstance();
 
 			builder.Register(c =>
 			{
 				IContainer innerContainer = c.ResolveKeyed<IContainer>(DiscUtilsContainerKey);
-				ISourceStreamProviderFactoryBuilder innerType = innerContainer.Resolve<ISourceStreamProviderFactoryBuilder>();
-
-				return innerType;
+				return innerContainer.Resolve<ISourceStreamProviderFactoryBuilder>();
 			}).As<ISourceStreamProviderFactoryBuilder>().SingleInstance();
 
 			// The stream provider factory is created once, from the first case querier resolved;

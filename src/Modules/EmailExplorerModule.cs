@@ -112,7 +112,7 @@ namespace Zaldaro.IEF.Examine.Modules
 				.As<IEmailFilterBarViewModelFactory>()
 				.SingleInstance();
 
-			// Built by hand because several arguments are keyed or cast; argument order must track
+			// Built by hand because several arguments are keyed; argument order must track
 			// the EmailExplorerFactory constructor. EmailExplorerFactory is registered only as
 			// itself.
 			builder.Register(c =>
@@ -137,7 +137,7 @@ namespace Zaldaro.IEF.Examine.Modules
 						c.ResolveKeyed<ITagCardFactory>(ModuleHelper.Explorer.Email),
 						c.Resolve<ITagsProvider>(),
 						c.Resolve<IBuildEmailExplorerProgressDetailsViewModel>(),
-						(ICommand)c.Resolve<IArtifactExportWizardCommand>(),
+						c.Resolve<IArtifactExportWizardCommand>(),
 						c.Resolve<IMutableTagsCommentsSyncController>(),
 						c.Resolve<IHelpDocumentationService>(),
 						c.Resolve<IApplicationSettings>(),

@@ -123,12 +123,12 @@ namespace Zaldaro.IEF.Examine.Modules
 			{
 				// The order of the options fixes their order in the dropdown: "selected folder
 				// only" comes first and "all subfolders" second.
-				var andDropdown = new[]
+				var options = new[]
 				{
 					new DropdownOption("pack://application:,,,/Zaldaro.Views.Wpf;component/Images/Recursive - selected folder only.svg", Localization.ExamineStrings.RecursiveViewOption_Button_SelectedFolderOnly),
 					new RecursiveOption("pack://application:,,,/Zaldaro.Views.Wpf;component/Images/Recursive - all subfolders.svg", Localization.ExamineStrings.RecursiveViewOption_Button_AllSubfolders)
 				};
-				return new DropdownViewModel(andDropdown, "RecursiveViewDropdown");
+				return new DropdownViewModel(options, "RecursiveViewDropdown");
 			})
 			       .Keyed<DropdownViewModel>(RECURSIVE_FILE_DROPDOWN_KEY)
 			       .Keyed<IDropdownViewModel>(RECURSIVE_FILE_DROPDOWN_KEY)

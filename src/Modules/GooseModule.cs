@@ -120,12 +120,12 @@ namespace Zaldaro.IEF.Examine.Modules
                 {
                     var sourceStreamProviderFactory = ctx.Resolve<ISourceStreamProviderFactory>();
                     var sourceTreeProvider = ctx.Resolve<ISourceTreeProvider>();
-                    var messageBusClient = ctx.Resolve<IEventHandlerRunner>();
+                    var eventHandlerRunner = ctx.Resolve<IEventHandlerRunner>();
                     var dialogService = ctx.Resolve<IDialogService>();
                     var locateSourceCommand = ctx.Resolve<ILocateSourceCommand>();
 
                     return new CopilotSourceAvailabilityChecker(sourceStreamProviderFactory, sourceTreeProvider,
-                        messageBusClient, dialogService, locateSourceCommand);
+                        eventHandlerRunner, dialogService, locateSourceCommand);
 
                 })
                 .As<ICopilotSourceAvailabilityChecker>()
@@ -273,7 +273,7 @@ namespace Zaldaro.IEF.Examine.Modules
                     var client = ctx.Resolve<IReyAndEdinClient>();
                     var tabs = ctx.Resolve<IEnumerable<ICopilotTab>>();
                     // OrderBy is stable, and Autofac returns an IEnumerable in registration order.
-                    // Tabs with equal OrderTab therefore keep the order they are registered below.
+                    // Tabs with equal OrderTab therefore keep the order they are registered above.
                     // The sort is deferred until the dialog first enumerates it, but the tab
                     // instances are already resolved here.
                     var sortedTabs = tabs.OrderBy(x => x.OrderTab);

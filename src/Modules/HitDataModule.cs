@@ -122,7 +122,7 @@ namespace Zaldaro.IEF.Examine.Modules
                 .As<IHitDataContextOptimizer>()
                 .SingleInstance();
 
-            var dataContextCache = builder.RegisterType<SimpleHitDataSetCache>()
+            builder.RegisterType<SimpleHitDataSetCache>()
                 .As<IMutableHitDataSetCache>()
                 .SingleInstance();
 

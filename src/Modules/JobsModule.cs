@@ -405,15 +405,14 @@ namespace Zaldaro.IEF.Examine.Modules
             builder
                 .Register(c =>
                 {
-                    // Despite the local's name, this is the message bus.
-                    var feature = c.Resolve<Messaging.IMessageBus>();
+                    var messageBus = c.Resolve<Messaging.IMessageBus>();
                     var viewModel = c.Resolve<IOpenCaseViewModel>();
                     var eventRunner = c.Resolve<Messaging.IEventHandlerRunner>();
 
                     // The controller gets a delegate rather than the view model's method group.
                     // Opening the case is deferred until the controller invokes it, and the view
                     // model is the one resolved when this singleton is built.
-                    return new Analysis.DataProviders.PostProcessing.RemoveEvidenceJobController(feature, async x => await viewModel.OpenCase(x), eventRunner);
+                    return new Analysis.DataProviders.PostProcessing.RemoveEvidenceJobController(messageBus, async x => await viewModel.OpenCase(x), eventRunner);
                 })
                 .As<Messaging.IMessageBusClient>()
                 .SingleInstance();

@@ -39,13 +39,13 @@ namespace Zaldaro.IEF.Examine.Modules
             //  Source Availability Checker
             builder.Register(ctx =>
             {
-                var sssp = ctx.Resolve<ISourceStreamProviderFactory>();
-                var sft = ctx.Resolve<ISourceTreeProvider>();
-                var rsl = ctx.Resolve<IRootSourceLocater>();
+                var sourceStreamProviderFactory = ctx.Resolve<ISourceStreamProviderFactory>();
+                var sourceTreeProvider = ctx.Resolve<ISourceTreeProvider>();
+                var rootSourceLocater = ctx.Resolve<IRootSourceLocater>();
 
-                return new SourceAvailabilityChecker(sssp, sft, async root =>
+                return new SourceAvailabilityChecker(sourceStreamProviderFactory, sourceTreeProvider, async root =>
                 {
-                    return await rsl.AskLocateRootSource(root);
+                    return await rootSourceLocater.AskLocateRootSource(root);
                 });
             })
             .As<ISourceAvailabilityChecker>()

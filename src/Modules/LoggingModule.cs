@@ -80,8 +80,7 @@ namespace Zaldaro.IEF.Examine.Modules
 
                 // The default logger is created for the App type and shared by every component
                 // that takes an ILogger.
-                var logger = factory.CreateLoggerForType(typeof(App));
-                return logger;
+                return factory.CreateLoggerForType(typeof(App));
             }).As<ILogger>().SingleInstance();
 
             // Misc

@@ -62,8 +62,7 @@ namespace Zaldaro.IEF.Examine.Modules.EarlyModules
             builder.Register(c =>
                 {
                     var provider = c.Resolve<ICommandLineParameterProvider>();
-                    var parameters = provider.ParseCommandLineParameters();
-                    return parameters;
+                    return provider.ParseCommandLineParameters();
                 })
                 .As<ICommandLineParameters>()
                 .SingleInstance();

@@ -49,9 +49,7 @@ namespace Zaldaro.IEF.Examine.Modules.EarlyModules
             builder.Register(c =>
                 {
                     var loggerFactory = c.Resolve<ILoggerFactory>();
-                    var logger = loggerFactory.CreateLoggerForType(typeof(App));
-
-                    return logger;
+                    return loggerFactory.CreateLoggerForType(typeof(App));
                 })
                 .As<ILogger>()
                 .SingleInstance();

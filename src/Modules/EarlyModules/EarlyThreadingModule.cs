@@ -31,9 +31,9 @@ namespace Zaldaro.IEF.Examine.Modules.EarlyModules
 
             // One root source for the whole container, wrapped so it is handed out through
             // ICancellationTokenSource.
-            builder.Register(handler =>
+            builder.Register(c =>
                 {
-                    var tokenFactory = handler.Resolve<ICancellationTokenFactory>();
+                    var tokenFactory = c.Resolve<ICancellationTokenFactory>();
                     return new CancellationTokenSourceWrapper(tokenFactory, new CancellationTokenSource());
                 })
                 .Keyed<ICancellationTokenSource>(RootCancellationTokenSourceKey)

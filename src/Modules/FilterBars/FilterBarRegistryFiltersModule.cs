@@ -34,7 +34,7 @@ namespace Zaldaro.IEF.Examine.Modules.FilterBars
                 // The registry bar gets its advanced search command from the
                 // "RegistryAdvancedSearchOptionsCommandKey" registration. That registration must
                 // exist or resolution fails. The copilot options command stays null.
-                var model = new FilterBarViewModel(
+                return new FilterBarViewModel(
                     ctx.Resolve<ISourceContextUpdater>(),
                     ctx.ResolveKeyed<IGlobalKeywordSearch>(ModuleHelper.Explorer.Registry),
                     ctx.ResolveKeyed<IFeature>("ExamineFullFeature"),
@@ -45,8 +45,6 @@ namespace Zaldaro.IEF.Examine.Modules.FilterBars
                     copilotOptionsCommand: null,
                     ctx.Resolve<IFeatureManager>(),
                     ctx.Resolve<Analysis.DataProviders.IPortableCaseTracker>());
-
-                return model;
             })
             .Keyed<IFilterBarViewModel>(ModuleHelper.Explorer.Registry).SingleInstance();
         }

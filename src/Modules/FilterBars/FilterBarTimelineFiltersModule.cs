@@ -13,7 +13,6 @@ using Zaldaro.Analysis.Data.Timeline;
 using Zaldaro.Analysis.DataProviders;
 using Zaldaro.Analysis.DataProviders.Counts;
 using Zaldaro.Analysis.DataProviders.Timeline;
-using Zaldaro.Copilot.ViewModels;
 using Zaldaro.ViewModels.FilterBar.Timeline;
 
 namespace Zaldaro.IEF.Examine.Modules.FilterBars
@@ -33,7 +32,7 @@ namespace Zaldaro.IEF.Examine.Modules.FilterBars
                     ctx.Resolve<ILicensedRelayCommandFactory>(),
                     ctx.ResolveKeyed<IAdvancedSearchOptionsCommand>(ModuleHelper.Explorer.Timeline),
                     ctx.Resolve<ISavedFiltersViewModel>(),
-                    (ICopilotOptionsCommand)null,
+                    null,
                     ctx.Resolve<IFeatureManager>(),
                     ctx.Resolve<IPortableCaseTracker>()
                 );
