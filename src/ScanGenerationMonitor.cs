@@ -85,7 +85,7 @@ namespace Zaldaro.IEF.Examine
         /// <summary>
         /// Runs on a thread-pool thread. A tick is skipped entirely while no case context is set.
         /// </summary>
-        async void ScanGenerationMonitorTick(object sender)
+        async void ScanGenerationMonitorTick(object state)
         {
             if (_caseQuerier.CaseContext != null)
             {

@@ -153,8 +153,7 @@ namespace Zaldaro.IEF.Examine.Modules
 				// the default one. Switching to a plain Resolve would silently give it the other
 				// implementation.
 				var mediaCategorizationListService = c.ResolveKeyed<IMediaCategorizationListService>(CorporateAwareMediaCategorizationListService);
-				var metadataProvider               = new MediaCategoryMetadataProvider(mediaCategorizationListService);
-				return metadataProvider;
+				return new MediaCategoryMetadataProvider(mediaCategorizationListService);
 			})
 				.As<IMediaCategoryMetadataProvider>()
 				.SingleInstance();
@@ -478,8 +477,8 @@ namespace Zaldaro.IEF.Examine.Modules
 				.As<IMediaExplorerInputBindings>()
 				.SingleInstance();
 
-			// Built by hand because several arguments are keyed resolves, a cast command or an
-			// empty view state list. The argument order must follow the MediaExplorerViewModel
+			// Built by hand because several arguments are keyed resolves or an empty view
+			// state list. The argument order must follow the MediaExplorerViewModel
 			// constructor.
 			builder.Register(ctx => new MediaExplorerViewModel(
 					ctx.ResolveKeyed<INavigationViewOption>(ModuleHelper.Explorer.Media),
@@ -490,7 +489,7 @@ namespace Zaldaro.IEF.Examine.Modules
 					ctx.ResolveKeyed<ISingleItemCardsProvider<IVirtualArtifactHitItem>>(ModuleHelper.Explorer.Media),
 					ctx.ResolveKeyed<IMultiItemCardFactory<IScanArtifactRecord>[]>(MultiItemCardFactoryModule.CardFactory.MediaExplorerMeta),
 					ctx.Resolve<IEventHandlerRunner>(),
-					(ICommand)ctx.Resolve<IArtifactExportWizardCommand>(),
+					ctx.Resolve<IArtifactExportWizardCommand>(),
 					ctx.Resolve<ISaveDocumentsCommand>(),
 					ctx.ResolveKeyed<ICommand>("MediaHitRelatedArtifactsCommandKey"),
 					ctx.ResolveKeyed<ICommand>("OpenLocationInExternalAppCommandKey"),

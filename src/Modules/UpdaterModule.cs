@@ -97,7 +97,7 @@ namespace Zaldaro.IEF.Examine.Modules
             builder.RegisterType<CheckForAxiomUpdatesViewModel>()
                 .As<ICheckForAxiomUpdatesViewModel>()
                 .WithParameter((pi, ctx) => pi.ParameterType == typeof(Action<string>),
-                               (a, ctx) =>
+                               (pi, ctx) =>
                                {
                                    var uiUpdater = ctx.Resolve<IEventHandlerRunner>();
                                    var dialogService = ctx.Resolve<IDialogService>();
