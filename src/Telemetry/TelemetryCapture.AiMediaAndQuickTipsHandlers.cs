@@ -48,11 +48,11 @@ namespace Zaldaro.IEF.Examine.Telemetry
             var diagnosticsStr = diagnostics.ToString();
             var analyticsStats = GetStatisticsWithLicenseMetadata();
             analyticsStats[TelemetryDimension.GpuCount.ToString()] = diagnostics.AllCudaDeviceNames.Count;
-            var modelsRunActivity = _activityFactory.CreateActivity("ZaldaroAI", "GpuDiagnostics", diagnosticsStr);
+            var gpuDiagnosticsActivity = _activityFactory.CreateActivity("ZaldaroAI", "GpuDiagnostics", diagnosticsStr);
             // Every report in this class is queued through _uiUpdater.Run. A failure only goes to
             // the debug log and never reaches the caller, so a lost telemetry send cannot
             // interrupt the user's work.
-            _uiUpdater.Run(() => _analyticsManager.ReportActivity(modelsRunActivity, analyticsStats), e => Logger.Debug("Unable to send Zaldaro AI GPU diagnostics", e));
+            _uiUpdater.Run(() => _analyticsManager.ReportActivity(gpuDiagnosticsActivity, analyticsStats), e => Logger.Debug("Unable to send Zaldaro AI GPU diagnostics", e));
         }
 
         private void OnZaldaroAiAnalyticsJobEnded(object sender, AnalyticsJobStatisticsEventArgs eventArgs, ICancellationToken cancellationToken,
@@ -139,14 +139,14 @@ namespace Zaldaro.IEF.Examine.Telemetry
 
         private void OnMediaExplorerSortingOptionChanged(object sender, MediaExplorerSortingOptionChangedEventArgs eventArgs, ICancellationToken cancellationToken, IMessageToken token)
         {
-            var gridLoadActivity = _activityFactory.CreateActivity("MediaExplorer", "SortingOptionChanged", eventArgs.SortingOption);
-            _uiUpdater.Run(() => _analyticsManager.ReportActivity(gridLoadActivity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send Media Explorer sorting option changed", e));
+            var activity = _activityFactory.CreateActivity("MediaExplorer", "SortingOptionChanged", eventArgs.SortingOption);
+            _uiUpdater.Run(() => _analyticsManager.ReportActivity(activity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send Media Explorer sorting option changed", e));
         }
 
         private void OnMediaExplorerGroupingOptionChanged(object sender, MediaExplorerGroupingOptionChangedEventArgs eventArgs, ICancellationToken cancellationToken, IMessageToken token)
         {
-            var gridLoadActivity = _activityFactory.CreateActivity("MediaExplorer", "GroupingOptionChanged", eventArgs.GroupingOption);
-            _uiUpdater.Run(() => _analyticsManager.ReportActivity(gridLoadActivity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send Media Explorer grouping option changed", e));
+            var activity = _activityFactory.CreateActivity("MediaExplorer", "GroupingOptionChanged", eventArgs.GroupingOption);
+            _uiUpdater.Run(() => _analyticsManager.ReportActivity(activity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send Media Explorer grouping option changed", e));
         }
 
         private void OnMediaExplorerFilterChanged(object sender, MediaExplorerFilterChangedEventArgs eventArgs, ICancellationToken cancellationToken, IMessageToken token)
@@ -160,8 +160,8 @@ namespace Zaldaro.IEF.Examine.Telemetry
             // Options are sorted before joining so that the same set of filters always yields the
             // same label whatever order they were chosen in. For example, {"Video","Image"}
             // becomes "Image,Video".
-            var gridLoadActivity = _activityFactory.CreateActivity("MediaExplorer", "FilterChanged", string.Join(",", eventArgs.FilterOptions.OrderBy(x => x)));
-            _uiUpdater.Run(() => _analyticsManager.ReportActivity(gridLoadActivity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send Media Explorer filter changed", e));
+            var activity = _activityFactory.CreateActivity("MediaExplorer", "FilterChanged", string.Join(",", eventArgs.FilterOptions.OrderBy(x => x)));
+            _uiUpdater.Run(() => _analyticsManager.ReportActivity(activity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send Media Explorer filter changed", e));
         }
 
         #endregion
@@ -206,22 +206,22 @@ namespace Zaldaro.IEF.Examine.Telemetry
             // separated by a colon, then a space precedes the case type.
             var msg = $"{eventArgs.CardName}:{eventArgs.Helpful.Name}";
             msg = $"{msg} CaseType:{eventArgs.CaseTypeAttribute.ToString()}";
-            var gridLoadActivity = _activityFactory.CreateActivity("QuickTips", "Helpful", msg);
-            _uiUpdater.Run(() => _analyticsManager.ReportActivity(gridLoadActivity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send quick tips helpful message", e));
+            var activity = _activityFactory.CreateActivity("QuickTips", "Helpful", msg);
+            _uiUpdater.Run(() => _analyticsManager.ReportActivity(activity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send quick tips helpful message", e));
         }
 
         private void OnQuickTipsDontShowThisAgain(object sender, QuickTipsDoNotShowThisAgainTelemetryEventArgs eventArgs, ICancellationToken cancellationToken, IMessageToken token)
         {
-            var gridLoadActivity = _activityFactory.CreateActivity("QuickTips", "DontShowAgain", $"Don't Show this again clicked:{eventArgs.HideQuickTips.ToString()}");
-            _uiUpdater.Run(() => _analyticsManager.ReportActivity(gridLoadActivity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send quick tips don't show this again clicked", e));
+            var activity = _activityFactory.CreateActivity("QuickTips", "DontShowAgain", $"Don't Show this again clicked:{eventArgs.HideQuickTips.ToString()}");
+            _uiUpdater.Run(() => _analyticsManager.ReportActivity(activity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send quick tips don't show this again clicked", e));
         }
 
         private void OnQuickTipsWindowClosed(object sender, QuickTipsClosedTelemetryEvengArgs eventArgs, ICancellationToken cancellationToken, IMessageToken token)
         {
             // The label has the form "CardName:CardIndex", recording which card was open when the
             // window closed.
-            var gridLoadActivity = _activityFactory.CreateActivity("QuickTips", "WindowClosed", $"{eventArgs.CardName}:{eventArgs.CardIndex}");
-            _uiUpdater.Run(() => _analyticsManager.ReportActivity(gridLoadActivity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send quick tips don't show this again clicked", e));
+            var activity = _activityFactory.CreateActivity("QuickTips", "WindowClosed", $"{eventArgs.CardName}:{eventArgs.CardIndex}");
+            _uiUpdater.Run(() => _analyticsManager.ReportActivity(activity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send quick tips don't show this again clicked", e));
         }
 
         #endregion
@@ -232,27 +232,27 @@ namespace Zaldaro.IEF.Examine.Telemetry
         {
             // The portable-case flag is placed in the activity category rather than the label, so
             // reports from portable and non-portable cases fall under separate categories.
-            var msg = _portableCaseTracker.IsPortableCase ? "IsPortableCase, MediaCategorization" : "IsNotPortableCase, MediaCategorization";
-            var activity = _activityFactory.CreateActivity(msg, eventargs.EventAction, eventargs.EventLabel);
+            var category = _portableCaseTracker.IsPortableCase ? "IsPortableCase, MediaCategorization" : "IsNotPortableCase, MediaCategorization";
+            var activity = _activityFactory.CreateActivity(category, eventargs.EventAction, eventargs.EventLabel);
             _uiUpdater.Run(() => _analyticsManager.ReportActivity(activity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send media categorization used", e));
         }
 
         private void OnMediaCategorizedFirstTime(object sender, MediaCategorizedFirstTimeTelemetryEventArgs eventargs, ICancellationToken cancellationtoken, IMessageToken token)
         {
-            var msg = _portableCaseTracker.IsPortableCase ? "IsPortableCase, MediaCategorization" : "IsNotPortableCase, MediaCategorization";
-            var activity = _activityFactory.CreateActivity(msg, "Media Categorized", "Unique Case");
+            var category = _portableCaseTracker.IsPortableCase ? "IsPortableCase, MediaCategorization" : "IsNotPortableCase, MediaCategorization";
+            var activity = _activityFactory.CreateActivity(category, "Media Categorized", "Unique Case");
             _uiUpdater.Run(() => _analyticsManager.ReportActivity(activity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send media categorization used", e));
         }
 
         private void OnMediaCategoryHashAdded(object sender, MediaCategoryHashAddedTelemetryEventArgs eventArgs, ICancellationToken cancellationToken, IMessageToken token)
         {
-            var msg = _portableCaseTracker.IsPortableCase ? "IsPortableCase" : "IsNotPortableCase";
+            var portableCaseString = _portableCaseTracker.IsPortableCase ? "IsPortableCase" : "IsNotPortableCase";
             // Two separate activities are sent: one carrying the category names and one carrying
             // the count. Each is queued on its own, so one can succeed while the other fails.
-            var activity = _activityFactory.CreateActivity($"{msg}, MediaCategorization", "HashsetUpdated", string.Join(",", eventArgs.Categories));
+            var activity = _activityFactory.CreateActivity($"{portableCaseString}, MediaCategorization", "HashsetUpdated", string.Join(",", eventArgs.Categories));
             _uiUpdater.Run(() => _analyticsManager.ReportActivity(activity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send media category hash set data", e));
 
-            var countActivity = _activityFactory.CreateActivity($"{msg}, MediaCategorization", "HashsetUpdatedCounts", eventArgs.Count.ToString());
+            var countActivity = _activityFactory.CreateActivity($"{portableCaseString}, MediaCategorization", "HashsetUpdatedCounts", eventArgs.Count.ToString());
             _uiUpdater.Run(() => _analyticsManager.ReportActivity(countActivity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send media category hash set data", e));
         }
 
@@ -278,10 +278,10 @@ namespace Zaldaro.IEF.Examine.Telemetry
 
         private void OnCategorizationProfileAction(object sender, CategorizationProfileTelemetryEventArgs eventArgs, ICancellationToken cancellationToken, IMessageToken token)
         {
-            var msg = _portableCaseTracker.IsPortableCase ? "IsPortableCase" : "IsNotPortableCase";
+            var portableCaseString = _portableCaseTracker.IsPortableCase ? "IsPortableCase" : "IsNotPortableCase";
             // The category uses "MCATCategorizationProfile", which differs from the
             // MediaCategorization category used by the other handlers in this region.
-            var activity = _activityFactory.CreateActivity($"{msg}, MCATCategorizationProfile", "Categorization Profile", eventArgs.Action);
+            var activity = _activityFactory.CreateActivity($"{portableCaseString}, MCATCategorizationProfile", "Categorization Profile", eventArgs.Action);
             _uiUpdater.Run(() => _analyticsManager.ReportActivity(activity, GetStatisticsWithLicenseMetadata()), e => Logger.Debug($"Unable to send categorization profile data", e));
         }
 

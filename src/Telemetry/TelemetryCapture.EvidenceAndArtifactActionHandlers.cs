@@ -158,8 +158,6 @@ namespace Zaldaro.IEF.Examine.Telemetry
 			// The prefix is read once, so all seven machine activities share the same portable
 			// case category even if the flag changes while they are being built.
 			var portableCaseString = string.Format("{0}, Machine", _portableCaseTracker.IsPortableCase ? "IsPortableCase" : "IsNotPortableCase");
-			// RAM is formatted through string.Format, so a null amount yields "Ram: " rather than
-			// an exception.
 			var ramActivity = _activityFactory.CreateActivity(portableCaseString, "RAM", string.Format("Ram: {0}", eventArgs.AmountOfRam));
 			// Manufacturer falls back to "Unknown" only for null or empty, while the model check
 			// below also treats whitespace-only as missing, so a blank manufacturer is sent as is.
@@ -176,7 +174,7 @@ namespace Zaldaro.IEF.Examine.Telemetry
 			// Unlike the processor list, the first non-empty card is used as the seed and gets no
 			// "Video Card: " prefix or trailing separator. Only later cards are wrapped, so
 			// "X","Y" gives "XVideo Card: Y, ". An empty filtered list gives "Unknown" here too.
-			var videoCardActivity = _activityFactory.CreateActivity(portableCaseString, "Video Cards", eventArgs.VideoCards.Where(processor => !string.IsNullOrEmpty(processor)).DefaultIfEmpty("Unknown").Aggregate((current, processor) => current + ("Video Card: " + processor + ", ")));
+			var videoCardActivity = _activityFactory.CreateActivity(portableCaseString, "Video Cards", eventArgs.VideoCards.Where(videoCard => !string.IsNullOrEmpty(videoCard)).DefaultIfEmpty("Unknown").Aggregate((current, videoCard) => current + ("Video Card: " + videoCard + ", ")));
 			var osActivity = _activityFactory.CreateActivity(portableCaseString, "OS", eventArgs.OsVersion);
 			var statistics = GetStatisticsWithLicenseMetadata();
 

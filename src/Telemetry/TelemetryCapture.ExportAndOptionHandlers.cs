@@ -26,7 +26,7 @@ using System.Linq;
 namespace Zaldaro.IEF.Examine.Telemetry
 {
 	/// <summary>
-	///     View model responsible for recording UI related analytics data
+	///     Records UI related analytics data
 	/// </summary>
 	public sealed partial class TelemetryCapture : ITelemetryCapture
 	{

@@ -70,22 +70,22 @@ namespace Zaldaro.IEF.Examine.Telemetry
             // and false each map to their own English label.
             if (eventArgs.HasComments != null)
             {
-                var tmpHasComments = eventArgs.HasComments.Value ? ResourceHelper.GetEnglishTranslation(ExamineStrings.MediaAttributesFilter_VICSComments_ContainsComments, ExamineStrings.ResourceManager)
+                var commentsLabel = eventArgs.HasComments.Value ? ResourceHelper.GetEnglishTranslation(ExamineStrings.MediaAttributesFilter_VICSComments_ContainsComments, ExamineStrings.ResourceManager)
                                                                      : ResourceHelper.GetEnglishTranslation(ExamineStrings.MediaAttributesFilter_VICSComments_DoesNotContainsComments, ExamineStrings.ResourceManager);
 
                 // The portable-case prefix is read when the event is handled. It reflects the case
                 // that is open at that moment, not when the filter was built.
                 activities.Add(_activityFactory.CreateActivity($"{(_portableCaseTracker.IsPortableCase ? "IsPortableCase" : "IsNotPortableCase")}, VicsAttributesFilter", 
-                                                                                               "Comments", tmpHasComments));
+                                                                                               "Comments", commentsLabel));
             }
 
             if (eventArgs.HasSeries != null)
             {
-                var tmpHasSeries = eventArgs.HasSeries.Value ? ResourceHelper.GetEnglishTranslation(ExamineStrings.MediaAttributesFilter_VICSSeries_PartOfSeries, ExamineStrings.ResourceManager)
+                var seriesLabel = eventArgs.HasSeries.Value ? ResourceHelper.GetEnglishTranslation(ExamineStrings.MediaAttributesFilter_VICSSeries_PartOfSeries, ExamineStrings.ResourceManager)
                                                                  : ResourceHelper.GetEnglishTranslation(ExamineStrings.MediaAttributesFilter_VICSSeries_NotPartOfSeries, ExamineStrings.ResourceManager);
 
                 activities.Add(_activityFactory.CreateActivity($"{(_portableCaseTracker.IsPortableCase ? "IsPortableCase" : "IsNotPortableCase")}, VicsAttributesFilter", 
-                                                                                               "Series", tmpHasSeries));
+                                                                                               "Series", seriesLabel));
             }
 
             // Tags is used as a string here, because Replace is called on it. Any() is true for
@@ -100,16 +100,16 @@ namespace Zaldaro.IEF.Examine.Telemetry
             // A null value means the filter was not set. Only a set value produces an activity.
             if (eventArgs.IsSuspected != null)
             {
-                var tmpIsSuspected = eventArgs.IsSuspected.Value ? ResourceHelper.GetEnglishTranslation(ExamineStrings.MediaAttributesFilter_CSAM_Contains, ExamineStrings.ResourceManager)
+                var suspectedLabel = eventArgs.IsSuspected.Value ? ResourceHelper.GetEnglishTranslation(ExamineStrings.MediaAttributesFilter_CSAM_Contains, ExamineStrings.ResourceManager)
                                                                      : ResourceHelper.GetEnglishTranslation(ExamineStrings.MediaAttributesFilter_CSAM_DoesNotContains, ExamineStrings.ResourceManager);
 
                 activities.Add(_activityFactory.CreateActivity($"{(_portableCaseTracker.IsPortableCase ? "IsPortableCase" : "IsNotPortableCase")}, VicsAttributesFilter", 
-                                                                                               "IsSuspected", tmpIsSuspected));
+                                                                                               "IsSuspected", suspectedLabel));
             }
 
             if (eventArgs.IsDistributed.Count > 0)
             {
-                var temp = new List<string>();
+                var labels = new List<string>();
 
                 // An option with no entry in the map is skipped. If every selected option is
                 // skipped, the activity is still sent with an empty label, because the count check
@@ -118,46 +118,46 @@ namespace Zaldaro.IEF.Examine.Telemetry
                 {
                     if (distributedDict.TryGetValue(x, out var val))
                     {
-                        temp.Add(val);
+                        labels.Add(val);
                     }
                 });
 
                 // Several selected options are joined with commas and no spaces. For example, True
                 // and Unknown give "<Contains text>,<Unknown text>".
                 activities.Add(_activityFactory.CreateActivity($"{(_portableCaseTracker.IsPortableCase ? "IsPortableCase" : "IsNotPortableCase")}, VicsAttributesFilter", 
-                                                                                               "IsDistributed", string.Join(",", temp)));
+                                                                                               "IsDistributed", string.Join(",", labels)));
             }
 
             if (eventArgs.OffenderIdentified.Count > 0)
             {
-                var temp = new List<string>();
+                var labels = new List<string>();
 
                 eventArgs.OffenderIdentified.ToList().ForEach(x =>
                 {
                     if (offenderDict.TryGetValue(x, out var val))
                     {
-                        temp.Add(val);
+                        labels.Add(val);
                     }
                 });
 
                 activities.Add(_activityFactory.CreateActivity($"{(_portableCaseTracker.IsPortableCase ? "IsPortableCase" : "IsNotPortableCase")}, VicsAttributesFilter", 
-                                                                                               "OffenderIdentified", string.Join(",", temp)));
+                                                                                               "OffenderIdentified", string.Join(",", labels)));
             }
 
             if (eventArgs.VictimIdentified.Count > 0)
             {
-                var temp = new List<string>();
+                var labels = new List<string>();
 
                 eventArgs.VictimIdentified.ToList().ForEach(x =>
                 {
                     if (victimDict.TryGetValue(x, out var val))
                     {
-                        temp.Add(val);
+                        labels.Add(val);
                     }
                 });
 
                 activities.Add(_activityFactory.CreateActivity($"{(_portableCaseTracker.IsPortableCase ? "IsPortableCase" : "IsNotPortableCase")}, VicsAttributesFilter", 
-                                                                                               "VictimIdentified", string.Join(",", temp)));
+                                                                                               "VictimIdentified", string.Join(",", labels)));
             }
 
             // All activities for one filter change are reported inside a single run. Each activity
@@ -252,7 +252,7 @@ namespace Zaldaro.IEF.Examine.Telemetry
         private void OnTimelineGraphStateAction(object sender, TimelineGraphStateActionEventArgs eventArgs, ICancellationToken cancellationToken, IMessageToken token)
         {
             var currentAction = eventArgs.Action;
-            var action = _activityFactory.CreateActivity("Timeline", "TimelineGraph", currentAction);
+            var activity = _activityFactory.CreateActivity("Timeline", "TimelineGraph", currentAction);
 
             var statistics = GetStatisticsWithLicenseMetadata();
             // The key is the enum member's name, which is the same "CaseType" key the map-card
@@ -263,7 +263,7 @@ namespace Zaldaro.IEF.Examine.Telemetry
 
             _uiUpdater.Run(delegate
             {
-                _analyticsManager.ReportActivity(action, statistics);
+                _analyticsManager.ReportActivity(activity, statistics);
             }, delegate(Exception e)
             {
                 Logger.Debug("Unable to send timeline state action changed analytics data", e);
@@ -276,12 +276,12 @@ namespace Zaldaro.IEF.Examine.Telemetry
         /// </summary>
         private void OnSqliteViewerControlAction(object sender, SQliteViewerActionTelemetryEventArgs eventArgs, ICancellationToken cancellationToken, IMessageToken token)
         {
-            var currentAction = eventArgs.Message;
-            var action = _activityFactory.CreateActivity("SQLiteViewer Actions", eventArgs.ActionName, currentAction);
+            var message = eventArgs.Message;
+            var activity = _activityFactory.CreateActivity("SQLiteViewer Actions", eventArgs.ActionName, message);
 
             _uiUpdater.Run(delegate
             {
-                _analyticsManager.ReportActivity(action, GetStatisticsWithLicenseMetadata());
+                _analyticsManager.ReportActivity(activity, GetStatisticsWithLicenseMetadata());
             }, delegate(Exception e)
             {
                 Logger.Debug("Unable to send SQliteViewer control action changed analytics data", e);
@@ -392,7 +392,7 @@ namespace Zaldaro.IEF.Examine.Telemetry
         private void OnMapPreviewCardChanged(object sender, MapPreviewCardChangedEventArgs eventArgs, ICancellationToken cancellationToken, IMessageToken token)
         {
             // The map card supplies both the action name and the label, under a fixed category.
-            var action = _activityFactory.CreateActivity("MapCard Actions", eventArgs.ActionName, eventArgs.Label);
+            var activity = _activityFactory.CreateActivity("MapCard Actions", eventArgs.ActionName, eventArgs.Label);
 
             // The statistics are taken here rather than inside the delegate, so the added CaseType
             // entry travels with this one report.
@@ -401,7 +401,7 @@ namespace Zaldaro.IEF.Examine.Telemetry
 
             _uiUpdater.Run(delegate
             {
-                _analyticsManager.ReportActivity(action, statistics);
+                _analyticsManager.ReportActivity(activity, statistics);
             }, delegate(Exception e)
             {
                 Logger.Debug("Unable to send map card actions analytics data", e);
